@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class moveobj : MonoBehaviour 
+{
+    public float speed = 0.5f;
+
+    public void Start() {
+        
+    }
+
+    /// <summary>
+    /// Bounces between local x of -3.5 and 3.5; overshooting flips direction once per frame beyond
+    /// the bound.
+    /// </summary>
+    public void Update() {
+
+        transform.Translate(speed * Time.deltaTime, 0, 0);
+        if (!(transform.localPosition.x > -3.5f))
+            speed = -speed;
+        if (!(transform.localPosition.x < 3.5f))
+            speed = -speed;
+    }
+}
