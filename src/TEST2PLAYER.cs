@@ -88,9 +88,8 @@ public class TEST2PLAYER : MonoBehaviour
 		
 		if (controller.isGrounded && move == a) 
 		{
-			// Horizontal speed is applied twice, here and again below, so forward velocity scales
-			// with speed squared times frame time.
-			moveDirection = new Vector3(0, 0 , speed*Time.deltaTime);
+			// A unit forward step, scaled by speed below: speed units a second.
+			moveDirection = new Vector3(0, 0 , 1);
 
 			moveDirection = transform.TransformDirection(moveDirection);
 			

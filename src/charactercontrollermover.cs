@@ -101,10 +101,8 @@ public class charactercontrollermover : MonoBehaviour
 			controller = (CharacterController) this.GetComponent(typeof(CharacterController));
 			if (controller.isGrounded && this.move == true)
 			{
-				// Speed is applied twice, once here scaled by deltaTime and once below, so forward
-				// velocity grows with speed squared: speed 6 at 60 fps gives 6 * 0.0167 * 6, about
-				// 0.6.
-				this.moveDirection = new Vector3(0, 0, this.speed * Time.deltaTime);
+				// A unit forward step, scaled by speed below: speed units a second.
+				this.moveDirection = new Vector3(0, 0, 1);
 				this.moveDirection = this.transform.TransformDirection(this.moveDirection);
 				this.moveDirection *= this.speed;
 				//JUMP ANIMATION

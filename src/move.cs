@@ -30,16 +30,16 @@ public class move : MonoBehaviour
         camera1.transform.Rotate(0, Input.acceleration.x * 10 * Time.deltaTime, 0);
         if (rot == ru)
         {
-            // Clamps yaw to 11 to 18 degrees. eulerAngles.y lies in 0 to 360, so a tilt below 0
-            // reads near 360 and snaps to 18, not 11.
-            if (!(camera1.transform.eulerAngles.y < 18))
+            // Clamps yaw to 11 to 18 degrees, compared as a signed angle so a tilt below 0 goes
+            // to 11.
+            if (!(Mathf.DeltaAngle(0, camera1.transform.eulerAngles.y) < 18))
             {
                 int r = 18;
                 Vector3 g = camera1.transform.eulerAngles;
                 g.y = r;
                 camera1.transform.eulerAngles = g;
             }
-            if (!(camera1.transform.eulerAngles.y > 11))
+            if (!(Mathf.DeltaAngle(0, camera1.transform.eulerAngles.y) > 11))
             {
                 int r = 11;
                 Vector3 s = camera1.transform.eulerAngles;

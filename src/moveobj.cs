@@ -11,15 +11,14 @@ public class moveobj : MonoBehaviour
     }
 
     /// <summary>
-    /// Bounces between local x of -3.5 and 3.5; overshooting flips direction once per frame beyond
-    /// the bound.
+    /// Bounces between local x of -3.5 and 3.5; beyond a bound it turns back toward the range.
     /// </summary>
     public void Update() {
 
         transform.Translate(speed * Time.deltaTime, 0, 0);
         if (!(transform.localPosition.x > -3.5f))
-            speed = -speed;
+            speed = Mathf.Abs(speed);
         if (!(transform.localPosition.x < 3.5f))
-            speed = -speed;
+            speed = -Mathf.Abs(speed);
     }
 }

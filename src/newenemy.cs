@@ -75,6 +75,11 @@ public class newenemy : MonoBehaviour
         InvokeRepeating("Timer", 1, 1);
     }
 
+    public virtual void Timer()
+    {
+        time += 1;
+    }
+
     public virtual void CancelTimer()
     {
         CancelInvoke("Timer");

@@ -97,7 +97,7 @@ public class playergame : MonoBehaviour
             controller = (CharacterController)this.GetComponent(typeof(CharacterController));
             if (controller.isGrounded && this.move == z)
             {
-                moveDirection = new Vector3(0, 0, this.speed * Time.deltaTime);
+                moveDirection = new Vector3(0, 0, 1);
                 moveDirection = this.transform.TransformDirection(moveDirection);
                 moveDirection *= this.speed;
                 //JUMP ANIMATION

@@ -26,7 +26,7 @@ public class shield  : UnityEngine.MonoBehaviour
 	
 	public virtual void Blink ()
 	{
-		
+		renderer.enabled = !renderer.enabled;
 	}
 
 	public virtual void OnTriggerEnter(Collider other)

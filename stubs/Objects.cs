@@ -288,6 +288,8 @@ namespace UnityEngine
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
+        public int childCount { get { return children.Count; } }
+
         // Host side: a child by name.
         public Transform Find(string name) { return children.FirstOrDefault(c => c.name == name); }
 

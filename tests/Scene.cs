@@ -16,4 +16,11 @@ public abstract class SceneTest
     {
         return new GameObject(name).AddComponent<T>();
     }
+
+    // An object with a collider and that tag, as a contact's other side.
+    protected static Collider Tagged(string tag)
+    {
+        GameObject thing = new GameObject(tag) { tag = tag };
+        return thing.AddComponent<Collider>();
+    }
 }
