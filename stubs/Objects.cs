@@ -121,6 +121,7 @@ namespace UnityEngine
         public void SendMessage(string methodName) { Deliver(methodName, false, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { Deliver(methodName, true, value, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { Deliver(methodName, true, value, options); }
+        public void SendMessage(string methodName, SendMessageOptions options) { Deliver(methodName, false, null, options); }
 
         // This object and all its children.
         public void BroadcastMessage(string methodName, object value)
