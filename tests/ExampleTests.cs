@@ -1,0 +1,21 @@
+using Xunit;
+
+public class ExampleTests : SceneTest
+{
+    [Fact]
+    public void ExamplePlaysAStageCycleThenAContinueAndAGameOver()
+    {
+        StringWriter output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try { Example.Main(); }
+        finally { Console.SetOut(console); }
+        string[] lines = output.ToString().Split('\n').Where(l => l.StartsWith("t=")).ToArray();
+        foreach (string stage in new[] { "tunnel", "side", "air", "slide" })
+            Assert.Contains(lines, l => l.Contains("stage=" + stage));
+        Assert.Contains(lines, l => l.Contains("lives=1") && l.Contains("breath"));
+        Assert.Contains(lines, l => l.Contains("speed=20") && l.Contains("lives=0") && l.EndsWith("crash"));
+        Assert.EndsWith("game over, best score kept: 1", lines.Last().TrimEnd());
+        Assert.DoesNotContain("Error", output.ToString());
+    }
+}
