@@ -65,8 +65,6 @@ namespace UnityEngine
             Loop.objects.Add(this);
         }
 
-        public GameObject() : this("GameObject") { }
-
         public Transform transform { get { return own; } }
         public GameObject gameObject { get { return this; } }
 
@@ -120,7 +118,6 @@ namespace UnityEngine
 
         public void SendMessage(string methodName) { Deliver(methodName, false, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { Deliver(methodName, true, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { Deliver(methodName, true, value, options); }
         public void SendMessage(string methodName, SendMessageOptions options) { Deliver(methodName, false, null, options); }
 
         // This object and all its children.

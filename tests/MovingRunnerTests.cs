@@ -149,6 +149,7 @@ public class MovingRunnerTests : SceneTest
         s.Enter(RunnerScene.Trigger(s.start, "coin"));
         GameObject obstacle = Tagged(tag).gameObject;
         obstacle.transform.position = new Vector3(5, 0, 4);
+        s.holder.transform.rotation = Quaternion.Euler(0, 0, 15);
         s.Hit(obstacle);
         Assert.True((bool)s["dead"]);
         Assert.Equal(0, s.Speed);
@@ -170,6 +171,7 @@ public class MovingRunnerTests : SceneTest
         Assert.False(s.track.dead);
         Assert.Equal(0, s.robot.transform.position.z, 1);
         Assert.True(s.animation.IsPlaying("fa"));
+        Assert.Equal(0, s.holder.transform.eulerAngles.z);
         Assert.DoesNotContain((GameObject[])s["t1"], p => p.active);
     }
 
