@@ -106,7 +106,7 @@ namespace UnityEngine
             {
                 if (!g.inScene) continue;
                 StopCoroutines(g);
-                foreach (GameObject part in g.Tree()) { part.inScene = false; objects.Remove(part); }
+                g.LeaveScene();
                 g.transform.Attach(null);
             }
             doomed.Clear();

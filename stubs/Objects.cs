@@ -87,8 +87,13 @@ namespace UnityEngine
         // Host side: takes the object and its children out of the scene, as a prefab to clone.
         public GameObject ToPrefab()
         {
-            foreach (GameObject g in Tree()) { g.inScene = false; Loop.objects.Remove(g); }
+            LeaveScene();
             return this;
+        }
+
+        internal void LeaveScene()
+        {
+            foreach (GameObject g in Tree()) { g.inScene = false; Loop.objects.Remove(g); }
         }
 
         internal IEnumerable<GameObject> Tree()
