@@ -306,7 +306,7 @@ public class playergame : MonoBehaviour
         yield return new WaitForSeconds(2);
         speed = 20;
         audio.clip = a1; audio.Play();
-        StartCoroutine(SpeedIncrease());
+        StartCoroutine("SpeedIncrease");
     }
     /// <summary>
     /// Puts player, pool and holder back to their starting state; all segments start inactive until
@@ -314,6 +314,7 @@ public class playergame : MonoBehaviour
     /// </summary>
     public virtual void RestartPlayer()
     {
+        StopCoroutine("SpeedIncrease");
         move = false;
         target.transform.localPosition = new Vector3(0, 2, -2);
         for (int i = 0; i < t1.Length; i++)
@@ -330,6 +331,7 @@ public class playergame : MonoBehaviour
 
     public virtual void PauseGame()
     {
+        StopCoroutine("SpeedIncrease");
         speed = 0;
     }
 
@@ -341,12 +343,11 @@ public class playergame : MonoBehaviour
     {
         yield return new WaitForSeconds(1);
         speed = 20;
-        StartCoroutine(SpeedIncrease());
+        StartCoroutine("SpeedIncrease");
     }
 
     /// <summary>
-    /// Steps speed 20 to 25 to 30 at ten-second intervals; a pause during the waits is overwritten
-    /// when the next step fires.
+    /// Steps speed 20 to 25 to 30 at ten-second intervals; PauseGame and RestartPlayer stop it.
     /// </summary>
     public virtual IEnumerator SpeedIncrease()
     {

@@ -715,6 +715,7 @@ public class prabhutestnew1 : MonoBehaviour
 	targetobj.transform.rotation = trot;
 	holder.transform.position = holderpos;
 	holder.transform.rotation = holderrot;
+	slide = false;
 	transform.position = playerpos;
 	animation.CrossFade ("fly_landing");
 	animation.CrossFadeQueued ("robot_relax");
@@ -735,6 +736,7 @@ public class prabhutestnew1 : MonoBehaviour
 		n0 = 0;
 		n1 = 0;
 		n2 = 0;
+		n4 = 0;
 		
 	}
 	
@@ -763,6 +765,7 @@ public class prabhutestnew1 : MonoBehaviour
 	targetobj.transform.rotation = trot;
 		holder.transform.position = holderpos;
 	holder.transform.rotation = holderrot;
+	slide = false;
 	yield return new WaitForSeconds (0.6f);
 	Debug.Log ("playerposition" + playerpos);
 		transform.position = playerpos + new Vector3 (0, 2, 0);
@@ -786,6 +789,7 @@ public class prabhutestnew1 : MonoBehaviour
 	n0 = 0;
 		n1 = 0;
 		n2 = 0;
+		n4 = 0;
 		
 	}
 	

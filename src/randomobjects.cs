@@ -161,6 +161,7 @@ public class randomobjects  : MonoBehaviour
 		animation.CrossFade("Robot_run");
 		print ("ok");
 		holdermove = true;
+		this.CancelInvoke("Timer");
 		this.InvokeRepeating("Timer",1,1);
 
 	}

@@ -72,6 +72,10 @@ public class shield  : UnityEngine.MonoBehaviour
 	}
 	public virtual IEnumerator ShieldOff()
 	{
+		// Each showing starts steady and blinks from 5 seconds.
+		blink = false;
+		renderer.enabled = true;
+		StartCoroutine(Check());
 		yield return new WaitForSeconds(10);
 		// Needs a parent with a ChangeMaterial receiver.
 		transform.parent.SendMessage("ChangeMaterial");

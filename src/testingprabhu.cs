@@ -157,6 +157,7 @@ public class testingprabhu : UnityEngine.MonoBehaviour
         ((UnityEngine.Component)(this)).animation.CrossFade("Robot_run");
         UnityEngine.Debug.Log("ok");
         holdermove = true;
+        ((UnityEngine.MonoBehaviour)(this)).CancelInvoke("Timer");
         ((UnityEngine.MonoBehaviour)(this)).InvokeRepeating("Timer", ((float)(1)), ((float)(1)));
     }
 

@@ -177,8 +177,8 @@ public class withwater : MonoBehaviour
          // animation and movement
          Debug.Log("ok");
          holdermove=true;
-         // Each call adds another repeating Timer, so calling it again before cancelling the
-         // earlier one makes time advance faster.
+         // The earlier Timer is cancelled so that time counts one a second.
+         CancelInvoke("Timer");
          InvokeRepeating("Timer",1,1);
         
     }
@@ -246,6 +246,9 @@ public class withwater : MonoBehaviour
                if(n1==2){
 
                     holder.gameObject.SendMessage("SideAngle");        
+                    water=false;
+                    animation.CrossFade("Robot_run");
+                    StartCoroutine(InreaseControllerHeight());
                                            
                     Vector3 tempang=targetobj.transform.eulerAngles;
                     tempang.y=targetobj.transform.eulerAngles.y-32;

@@ -11,6 +11,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
+        internal string name;
         internal double wakeAt;
         internal int lastFrame;
         internal bool done;
@@ -120,9 +121,9 @@ namespace UnityEngine
                 .SelectMany(g => g.components.OfType<MonoBehaviour>().Where(b => b.enabled)).ToArray();
         }
 
-        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string name = null)
         {
-            Coroutine c = new Coroutine { owner = owner, routine = routine };
+            Coroutine c = new Coroutine { owner = owner, routine = routine, name = name };
             c.Advance();
             if (!c.done) coroutines.Add(c);
             return c;
@@ -134,6 +135,12 @@ namespace UnityEngine
         {
             HashSet<GameObject> tree = new HashSet<GameObject>(root.Tree());
             foreach (Coroutine c in coroutines) if (tree.Contains(c.owner.gameObject)) c.done = true;
+        }
+
+        // The owner's coroutines that were started under that name.
+        internal static void Stop(MonoBehaviour owner, string name)
+        {
+            foreach (Coroutine c in coroutines) if (c.owner == owner && c.name == name) c.done = true;
         }
 
         internal static void Repeat(MonoBehaviour owner, string method, float delay, float rate)

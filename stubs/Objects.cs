@@ -202,6 +202,8 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Loop.Start(this, routine); }
         public Coroutine StartCoroutine_Auto(IEnumerator routine) { return Loop.Start(this, routine); }
+        public Coroutine StartCoroutine(string methodName) { return Loop.Start(this, (IEnumerator)Find(GetType(), methodName, 0).Invoke(this, null), methodName); }
+        public void StopCoroutine(string methodName) { Loop.Stop(this, methodName); }
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Loop.Repeat(this, methodName, time, repeatRate); }
         public void CancelInvoke(string methodName) { Loop.Cancel(this, methodName); }

@@ -427,6 +427,81 @@ public class HolderRunnerTests : SceneTest
     }
 
     [Fact]
+    public void EveryShieldPickupStartsSteadyAndBlinksFromFiveSeconds()
+    {
+        RunnerScene s = Ready(typeof(prabhutestnew));
+        GameObject ring = (GameObject)s["shield"];
+        for (int pickup = 1; pickup <= 2; pickup++)
+        {
+            s.Enter(Tagged("shield"));
+            var steady = new HashSet<bool>();
+            for (int i = 0; i < 245; i++) { Loop.Step(0.02f); steady.Add(ring.renderer.enabled); }
+            Assert.Equal(new[] { true }, steady);
+            var blinking = new HashSet<bool>();
+            for (int i = 0; i < 10; i++) { Loop.Step(0.02f); blinking.Add(ring.renderer.enabled); }
+            Assert.Equal(2, blinking.Count);
+            Loop.Run(5.2f);
+            Assert.False(ring.active);
+        }
+    }
+
+    [Fact]
+    public void WithwaterSideStageTakesTheRobotOutOfTheWater()
+    {
+        RunnerScene s = Ready(typeof(withwater));
+        s.PassLevelend();
+        Loop.Run(0.5f);
+        Assert.Equal(0.5f, s.controller.height);
+        s["time"] = 25;
+        s.PassLevelend();
+        s.PassLevelend();
+        Assert.False((bool)s["water"]);
+        Loop.Run(1.04f);
+        CapsuleCollider capsule = s.robot.GetComponent<CapsuleCollider>();
+        Assert.Equal(new[] { 2.15f, 2.15f, 1.03f, 1.03f }, new[] { capsule.height, s.controller.height, capsule.center.y, s.controller.center.y });
+        Assert.True(s.animation.IsPlaying("Robot_run"));
+        s.robot.SendMessage("SwipeLeft");
+        Loop.Run(0.1f);
+        Assert.True(At(s).y > 0.5f);
+    }
+
+    [Theory]
+    [InlineData(typeof(randomobjects))]
+    [InlineData(typeof(testingprabhu))]
+    [InlineData(typeof(withwater))]
+    public void PlayAfterARestartCountsTheClockOneASecond(Type runner)
+    {
+        RunnerScene s = Ready(runner);
+        s.robot.SendMessage("PlayerMove");
+        Loop.Run(2);
+        s.robot.SendMessage("RestartPlayer");
+        Loop.Run(1.1f);
+        s.robot.SendMessage("PlayerMove");
+        int time = (int)s["time"];
+        Loop.Run(2.5f);
+        Assert.Equal(time + 2, s["time"]);
+    }
+
+    [Fact]
+    public void Prabhutestnew1RestartsLeaveWaterModeAndItsCount()
+    {
+        RunnerScene s = Ready(typeof(prabhutestnew1));
+        Input.acceleration = new Vector3(0.3f, 0, 0);
+        foreach (string restart in new[] { "RestartPlayer", "RestartPlayer1", "" })
+        {
+            s["time"] = 85;
+            s.PassLevelend();
+            s.PassLevelend();
+            Assert.Equal("slide", s.track.stage);
+            if (restart == "") return;
+            s.robot.SendMessage(restart);
+            Loop.Run(0.5f);
+            Assert.Equal(0, s.holder.transform.eulerAngles.z, 0.01);
+            Loop.Run(1.2f);
+        }
+    }
+
+    [Fact]
     public void Prabhutestnew1LivesCheckStoresTotalSpeed()
     {
         RunnerScene s = Ready(typeof(prabhutestnew1));

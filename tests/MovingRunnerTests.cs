@@ -176,18 +176,22 @@ public class MovingRunnerTests : SceneTest
     }
 
     [Fact]
-    public void PlayergamePausesAndResumesAtTwentyWithTheRamp()
+    public void PlayergamePauseHoldsUntilResumeAndEachRoundRampsAfresh()
     {
         RunnerScene s = Started(typeof(playergame), "PlayerMove");
         Loop.Run(3);
         s.robot.SendMessage("PauseGame");
+        Loop.Run(10);
         Assert.Equal(0, s.Speed);
         s.robot.SendMessage("ResumeGame");
         Loop.Run(1.1f);
         Assert.Equal(20, s.Speed);
+        Loop.Run(5);
+        s.robot.SendMessage("RestartPlayer");
+        s.robot.SendMessage("PlayerMove");
         Loop.Run(7);
-        s.robot.SendMessage("PauseGame");
-        Loop.Run(3);
+        Assert.Equal(20, s.Speed);
+        Loop.Run(5.1f);
         Assert.Equal(25, s.Speed);
     }
 
