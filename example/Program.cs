@@ -1,8 +1,8 @@
 // The start: builds one scene around prabhutestnew1 in code, as the engine would load it, and
 // plays it in the engine stand-in (stubs/): the Play press, one whole 120 s stage cycle with the
-// contacts that the engine's physics would deliver, then a crash that a life buys back and a
-// crash that ends the game. Lines that begin with "t=" are the example's; the rest are the
-// scripts' own log.
+// contacts that the engine's physics would deliver, then a crash that a life buys back, the run
+// going on until the first piece's levelend places a new piece, and a crash that ends the game.
+// Lines that begin with "t=" are the example's; the rest are the scripts' own log.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +15,7 @@ public static class Example
     static trackholder track;
     static GameObject robot, start;
     static readonly HashSet<string> done = new HashSet<string>();
+    static float nextPiece = 69;
 
     public static void Main()
     {
@@ -22,26 +23,10 @@ public static class Example
         Loop.Step(0.02f);
         robot.SendMessage("PlayerMove");
         Print("Play pressed");
-        float nextPiece = 69;
         bool tilting = false;
         while (Time.time < 121)
         {
-            Loop.Step(0.02f);
-            if (runner.holder.transform.position.z >= nextPiece)
-            {
-                nextPiece += 69;
-                GameObject piece = Pieces().OrderBy(p => Math.Abs(p.transform.position.z)).First();
-                Collider levelend = piece.transform.Find("levelend").collider;
-                robot.SendMessage("OnTriggerEnter", levelend);
-                robot.SendMessage("OnTriggerExit", levelend);
-                robot.SendMessage("OnTriggerEnter", piece.transform.Find("exit").collider);
-                Print("levelend of " + piece.name);
-                if (score.score == 0)
-                {
-                    robot.SendMessage("OnTriggerEnter", piece.transform.Find("coin").collider);
-                    Print("coin");
-                }
-            }
+            Step();
             if (Time.time >= 8 && done.Add("breath"))
             {
                 robot.SendMessage("OnTriggerExit", Thing("breath"));
@@ -61,11 +46,34 @@ public static class Example
                 Print("holder rolled by tilt to " + runner.holder.transform.localEulerAngles.z.ToString("F0") + " degrees");
         }
         Crash("crash");
-        Loop.Run(2);
+        // The continue put the holder back with the first piece on it.
+        nextPiece = 69;
+        while (runner.speed == 0 && Time.time < 130) Step();
         Print("after the continue");
+        while (Pieces().Length < 2 && Time.time < 130) Step();
         Crash("second crash");
         Loop.Run(2);
         Print("game over, best score kept: " + PlayerPrefs.GetInt("HighScore"));
+    }
+
+    // One frame, with the contacts of the piece that the holder has carried to the robot.
+    static void Step()
+    {
+        Loop.Step(0.02f);
+        if (runner.holder.transform.position.z < nextPiece) return;
+        nextPiece += 69;
+        GameObject piece = Pieces().OrderBy(p => Math.Abs(p.transform.position.z)).First();
+        Collider levelend = piece.transform.Find("levelend").collider;
+        robot.SendMessage("OnTriggerEnter", levelend);
+        robot.SendMessage("OnTriggerExit", levelend);
+        Transform exit = piece.transform.Find("exit");
+        if (exit != null) robot.SendMessage("OnTriggerEnter", exit.collider);
+        Print("levelend of " + piece.name);
+        if (score.score == 0)
+        {
+            robot.SendMessage("OnTriggerEnter", piece.transform.Find("coin").collider);
+            Print("coin");
+        }
     }
 
     static void Swipe(float at, string marker, string gesture)
@@ -91,7 +99,7 @@ public static class Example
 
     static GameObject[] Pieces()
     {
-        return GameObject.FindGameObjectsWithTag("Finish").Concat(start.isInScene ? new[] { start } : new GameObject[0]).ToArray();
+        return GameObject.FindGameObjectsWithTag("Finish").Append(start).ToArray();
     }
 
     // An object with a trigger collider and that tag.
@@ -102,18 +110,18 @@ public static class Example
         return c;
     }
 
-    static GameObject Piece(string name)
+    static GameObject Piece(string name, params string[] parts)
     {
         GameObject piece = new GameObject(name);
         piece.AddComponent<destroyscript>();
-        foreach (string part in new[] { "levelend", "exit", "coin" })
+        foreach (string part in parts)
             Thing(part).transform.parent = piece.transform;
         return piece;
     }
 
     static GameObject[] Pool(string name, int count)
     {
-        return Enumerable.Range(0, count).Select(i => Piece(name + "_" + i).ToPrefab()).ToArray();
+        return Enumerable.Range(0, count).Select(i => Piece(name + "_" + i, "levelend", "exit", "coin").ToPrefab()).ToArray();
     }
 
     static GameObject Blank(string name) { return new GameObject(name).ToPrefab(); }
@@ -122,7 +130,8 @@ public static class Example
     {
         GameObject holder = new GameObject("Holder");
         track = holder.AddComponent<trackholder>();
-        start = Piece("first piece");
+        // A scene's first section stays on the holder: it has no exit.
+        start = Piece("first piece", "levelend", "coin");
         start.transform.parent = holder.transform;
         new GameObject("Cylinder");
         new GameObject("MironoAdsetupOct2014").AddComponent<adsetup>();

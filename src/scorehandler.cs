@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -10,7 +11,6 @@ public class scorehandler : MonoBehaviour
 	public GameObject player;
 	public int score;
 	public int lives;
-	public bool showscore;
 	public bool showhighscore;
 
 	public virtual void AddScore ()
@@ -25,7 +25,6 @@ public class scorehandler : MonoBehaviour
 
 	public virtual void ShowScore ()
 	{
-		showscore = true;
 		showhighscore = false;
 	}
 
@@ -37,30 +36,37 @@ public class scorehandler : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A life left buys a continue; with none the player's ShowScore ends the game.
+	/// A life left buys a continue: the run goes on once RestartPlayer1's 1.6 s are over; with none
+	/// the player's ShowScore ends the game.
 	/// </summary>
-	public virtual void SaveMe ()
+	public virtual IEnumerator SaveMe ()
 	{
 		if (lives > 0) {
 			lives -= 1;
 			player.SendMessage ("RestartPlayer1");
+			yield return new WaitForSeconds (1.6f);
 			player.SendMessage ("PlayerMove");
 		} else {
 			player.SendMessage ("ShowScore");
 		}
 	}
 
+	/// <summary>
+	/// A new round: TEST2PLAYER and charactercontrollermover cannot put themselves back, so the
+	/// level is loaded again; every other runner has RestartPlayer.
+	/// </summary>
 	public virtual void Restart ()
 	{
 		score = 0;
-		showscore = false;
-		player.SendMessage ("RestartPlayer", SendMessageOptions.DontRequireReceiver);
+		if (player.GetComponent ("TEST2PLAYER") != null || player.GetComponent ("charactercontrollermover") != null)
+			Application.LoadLevel (Application.loadedLevel);
+		else
+			player.SendMessage ("RestartPlayer");
 	}
 
 	public virtual void OnGUI ()
 	{
-		if (showscore)
-			GUI.Label (new Rect (10, 10, Screen.width / 4, 30), "Score " + score);
+		GUI.Label (new Rect (10, 10, Screen.width / 4, 30), "Score " + score);
 		if (showhighscore)
 			GUI.Label (new Rect (10, 40, Screen.width / 4, 30), "Best " + PlayerPrefs.GetInt ("HighScore"));
 	}

@@ -41,9 +41,12 @@ namespace UnityEngine
     }
 
     // Host side: steps the scene. Each frame: Start, FixedUpdate, Update, coroutines and invokes
-    // that are due, OnGUI, then the frame's destroys.
+    // that are due, OnGUI, then the frame's destroys and a level that is to be loaded.
     public static class Loop
     {
+        // Host side: builds the level of that index again, as the engine would load its scene file.
+        public static Action<int> BuildLevel;
+
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<GameObject> doomed = new List<GameObject>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -65,6 +68,9 @@ namespace UnityEngine
             doomed.Clear();
             coroutines.Clear();
             invokes.Clear();
+            BuildLevel = null;
+            Application.loading = -1;
+            Application.loadedLevel = 0;
             frame = 0;
             now = 0;
             Time.time = 0;
@@ -111,7 +117,21 @@ namespace UnityEngine
                 g.transform.Attach(null);
             }
             doomed.Clear();
+            if (Application.loading >= 0) Load();
             Input.EndFrame();
+        }
+
+        // Every object of the scene leaves it, with its coroutines and invokes; then the host's
+        // side builds the level again. Time and PlayerPrefs go on.
+        static void Load()
+        {
+            foreach (GameObject g in objects) g.inScene = false;
+            objects.Clear();
+            coroutines.Clear();
+            invokes.Clear();
+            Application.loadedLevel = Application.loading;
+            Application.loading = -1;
+            BuildLevel(Application.loadedLevel);
         }
 
         // Enabled behaviours of the scene's objects that are active in the hierarchy.
@@ -152,6 +172,16 @@ namespace UnityEngine
         {
             invokes.RemoveAll(r => r.owner == owner && r.method == method);
         }
+    }
+
+    // LoadLevel takes effect at the end of the frame.
+    public static class Application
+    {
+        internal static int loading = -1;
+
+        public static int loadedLevel { get; internal set; }
+
+        public static void LoadLevel(int index) { loading = index; }
     }
 
     public static class Time

@@ -162,11 +162,24 @@ public class MovingRunnerTests : SceneTest
             Assert.Equal(4, GameObject.Find("destroyeffect(Clone)").transform.position.z);
         }
         else if (runner != typeof(playergame)) Assert.Equal("Untagged", obstacle.tag);
+        RunnerScene level = null;
+        Loop.BuildLevel = index => level = new RunnerScene(runner);
         Loop.Run(1.9f);
         Assert.Equal(1, s.score.score);
         Loop.Run(0.2f);
         Assert.Equal(0, s.score.score);
-        if (runner != typeof(playergame)) return;
+        if (runner != typeof(playergame))
+        {
+            Assert.False(s.robot.isInScene);
+            Loop.Step(0.02f);
+            Assert.False((bool)level["dead"]);
+            Assert.Equal(new Vector3(5, 0, 0).ToString(), level.robot.transform.position.ToString());
+            Assert.Equal(0, level.score.score);
+            level.robot.SendMessage("MovePlayer");
+            Loop.Run(1);
+            Assert.True(level.robot.transform.position.z > 5);
+            return;
+        }
         Assert.Equal(1, PlayerPrefs.GetInt("HighScore"));
         Assert.False(s.track.dead);
         Assert.Equal(0, s.robot.transform.position.z, 1);

@@ -8,7 +8,7 @@ public class ReceiverTests : SceneTest
     [Fact]
     public void CoinsRaiseTheScoreThatTheRunShows()
     {
-        RunnerScene s = new RunnerScene(typeof(playergame));
+        RunnerScene s = new RunnerScene(typeof(prabhutestnew));
         Loop.Step(0.02f);
         s.robot.SendMessage("PlayerMove");
         s.Enter(RunnerScene.Trigger(s.start, "coin"));
@@ -18,9 +18,10 @@ public class ReceiverTests : SceneTest
     }
 
     [Fact]
-    public void CrashWithALifeBuysAContinue()
+    public void CrashWithALifeBuysAContinueThatKeepsThePiecesPlacedAfterIt()
     {
         RunnerScene s = new RunnerScene(typeof(prabhutestnew));
+        s["speed"] = 26f;
         Loop.Step(0.02f);
         s.robot.SendMessage("PlayerMove");
         Loop.Run(1);
@@ -28,10 +29,14 @@ public class ReceiverTests : SceneTest
         Assert.Equal(1, s.score.lives);
         s.Enter(Tagged("explosion"));
         Assert.Equal(0, s.score.lives);
-        Assert.Equal(6, s.Speed);
+        float crash = Time.time;
+        for (int i = 0; i < 100 && s.Speed == 0; i++) Loop.Step(0.02f);
+        Assert.Equal(1.6, Time.time - crash, 0.03);
+        s.PassLevelend();
         Loop.Run(2);
+        Assert.Single(s.Pieces());
         Assert.False((bool)s["test"]);
-        Assert.True((bool)s["holdermove"]);
+        Assert.Equal(26, s.Speed);
         Assert.Equal(-1, PlayerPrefs.GetInt("HighScore", -1));
     }
 
@@ -47,7 +52,7 @@ public class ReceiverTests : SceneTest
         Assert.Equal(0, s.score.score);
         Loop.Step(0.02f);
         Assert.True(Shows("Best 3"));
-        Assert.False(Shows("Score 0"));
+        Assert.True(Shows("Score 0"));
     }
 
     [Fact]
