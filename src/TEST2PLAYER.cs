@@ -174,7 +174,7 @@ public class TEST2PLAYER : MonoBehaviour
 	{
 		
 		//small obstacle
-		if(hit.gameObject.tag== "Respawn")
+		if(hit.gameObject.tag== "Respawn" && !dead)
 		{
 			dead = true; StartCoroutine(SwipeDown());
 
@@ -189,7 +189,7 @@ public class TEST2PLAYER : MonoBehaviour
 			
 		}
 		
-		if(hit.gameObject.tag== "explosion")
+		if(hit.gameObject.tag== "explosion" && !dead)
 		{
 			speed = 0;
 			// Untagging stops repeated contacts with the same object from starting more death
@@ -216,11 +216,11 @@ public class TEST2PLAYER : MonoBehaviour
 
 
 		// Shrinks the capsule for the slide, then restores the standing height and center after
-		// the current clip length.
+		// the skid clip's length.
 		controller.height = 1;
 		Vector3 a;
 		a = controller.center; a.y = 0.43f; controller.center = a;
-		yield  return new WaitForSeconds (animation.clip.length);
+		yield  return new WaitForSeconds (animation["Robot_skid"].length);
 		
 		controller.height = 2.15f;
 		Vector3 d;

@@ -173,7 +173,7 @@ public class charactercontrollermover : MonoBehaviour
 	
 	public virtual  void  OnControllerColliderHit(ControllerColliderHit hit)
 	{
-		if (hit.gameObject.tag ==  "Respawn")
+		if (hit.gameObject.tag ==  "Respawn" && !this.dead)
 		{
 			this.dead = true;
 			// The hit object is destroyed before its transform is read on the next line; the
@@ -186,7 +186,7 @@ public class charactercontrollermover : MonoBehaviour
 			//ie we check player is dead or not is player dead we have to restart the game
 			StartCoroutine(DeadCheck());
 		}
-		if (hit.gameObject.tag ==  "explosion")
+		if (hit.gameObject.tag ==  "explosion" && !this.dead)
 		{
 			this.speed = 0;
 			//DELETED THE EXPLOSION TAG SO IT MEANS IF TWO EXPLOSION OBJ COLLIDE
@@ -208,9 +208,8 @@ public class charactercontrollermover : MonoBehaviour
 		animation.CrossFadeQueued("Robot_run");
 		controller.height = .5f;
 		controller.center = new Vector3(controller.center.x, .3f, controller.center.z);
-		// Waits for the length of the default clip, not of the skid clip, before restoring the
-		// standing capsule.
-		yield 	return new WaitForSeconds(animation.clip.length);
+		// Waits for the length of the skid clip before restoring the standing capsule.
+		yield 	return new WaitForSeconds(animation["Robot_skid"].length);
 		controller.height = 2.15f;
 		controller.center = new Vector3(controller.center.x, .97f, controller.center.z);
 	}

@@ -229,7 +229,7 @@ public class playergame : MonoBehaviour
             yield return new WaitForSeconds(2);
             hit.gameObject.active = true;
         }
-        if (hit.gameObject.tag == "Respawn")
+        if (hit.gameObject.tag == "Respawn" && !dead)
         {
             dead = true;
             // The hit object is destroyed before its position is read for the effect.
@@ -241,7 +241,7 @@ public class playergame : MonoBehaviour
             //ie we check player is dead or not is player dead we have to restart the game
             StartCoroutine(DeadCheck());
         }
-        if (hit.gameObject.tag == "explosion")
+        if (hit.gameObject.tag == "explosion" && !dead)
         {
             this.speed = 0;
             this.dead = true;
@@ -261,7 +261,7 @@ public class playergame : MonoBehaviour
         animation.CrossFadeQueued("Robot_run");
         controller.height = .5f;
         controller.center = new Vector3(controller.center.x, .3f, controller.center.z);
-        yield return new WaitForSeconds(animation.clip.length);
+        yield return new WaitForSeconds(animation["Robot_skid"].length);
         controller.height = 2.15f;
         controller.center = new Vector3(controller.center.x, .97f, controller.center.z);
     }

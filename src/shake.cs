@@ -13,6 +13,8 @@ public class shake : MonoBehaviour
 
 	public Vector3 neutralPos;
 
+	private int shakes;
+
 	public virtual void Update()
 	{
 		if (shakeNow)
@@ -26,15 +28,16 @@ public class shake : MonoBehaviour
 	public virtual System.Collections.IEnumerator Shake(float shakeTime, float shakeDistance)
 	{
 		float startTime = Time.time;
-		// Captured at each shake's start, so a shake started while another runs records a
-		// displaced position and the object settles there.
-		neutralPos = transform.position;
+		// Captured only when no other shake runs, so overlapping shakes share the true neutral.
+		if (shakes++ == 0)
+			neutralPos = transform.position;
 		while (Time.time < startTime + shakeTime)
 		{
 			transform.position = neutralPos + Random.onUnitSphere * shakeDistance;
 			yield return null;
 		}
 		transform.position = neutralPos;
+		shakes--;
 	}
 
 	public virtual void Shaking()

@@ -413,6 +413,7 @@ public class testingprabhu : UnityEngine.MonoBehaviour
         test = false;
         holder.gameObject.SendMessage("OnTunnel");
         inair = false;
+        for (int i = 0; i < aireffect.Length; i += 1) aireffect[i].gameObject.SetActive(false);
         time = 0;
         // Destroy only takes effect at the end of the frame, so the objects can still be found
         // until then.
@@ -460,6 +461,7 @@ public class testingprabhu : UnityEngine.MonoBehaviour
         test = false;
         holder.gameObject.SendMessage("OnTunnel");
         inair = false;
+        for (int i = 0; i < aireffect.Length; i += 1) aireffect[i].gameObject.SetActive(false);
         time = 0;
         UnityEngine.GameObject[] clones = ((UnityEngine.GameObject[])(UnityEngine.GameObject.FindGameObjectsWithTag("Finish")));
         for (int i = 0; i < clones.Length; i += 1) UnityEngine.Object.Destroy(((UnityEngine.Object)(clones[i].gameObject)));

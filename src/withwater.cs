@@ -440,6 +440,8 @@ if(other.collider.tag=="coin"){
         test=false;
         holder.gameObject.SendMessage("OnTunnel");
         inair=false;
+        for(int i=0;i<aireffect.Length;i++)
+            aireffect[i].gameObject.SetActive(false);
         time=0;
         // Removes every section spawned during the run, since each was tagged Finish when created.
         GameObject[] clones=GameObject.FindGameObjectsWithTag("Finish");
@@ -495,6 +497,8 @@ if(other.collider.tag=="coin"){
         test=false;
         holder.gameObject.SendMessage("OnTunnel");
         inair=false;
+        for(int i=0;i<aireffect.Length;i++)
+            aireffect[i].gameObject.SetActive(false);
         time=0;
         GameObject[] clones=GameObject.FindGameObjectsWithTag("Finish");
         for(int i=0;i<clones.Length;i++)

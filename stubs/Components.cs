@@ -6,20 +6,15 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class AnimationClip : Object
-    {
-        public float length = 1;
-    }
-
     public class AnimationState
     {
         public float speed = 1;
+        public float length = 1;
     }
 
     // Records the clips it is told to play, in order; the last one not queued is the one playing.
     public class Animation : Behaviour
     {
-        public AnimationClip clip = new AnimationClip();
         public List<string> played = new List<string>();
         string playing;
         Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();

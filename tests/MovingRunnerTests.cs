@@ -7,7 +7,7 @@ public class MovingRunnerTests : SceneTest
     static RunnerScene Started(Type runner, string message = "MovePlayer")
     {
         RunnerScene s = new RunnerScene(runner);
-        s.animation.clip.length = 0.5f;
+        s.animation["Robot_skid"].length = 0.5f;
         Loop.Step(0.02f);
         if (message == null) Input.PressKey("f"); else s.robot.SendMessage(message);
         return s;
@@ -166,6 +166,7 @@ public class MovingRunnerTests : SceneTest
         Loop.BuildLevel = index => level = new RunnerScene(runner);
         Loop.Run(1.9f);
         Assert.Equal(1, s.score.score);
+        s.Hit(Tagged(tag).gameObject);
         Loop.Run(0.2f);
         Assert.Equal(0, s.score.score);
         if (runner != typeof(playergame))
@@ -186,6 +187,12 @@ public class MovingRunnerTests : SceneTest
         Assert.True(s.animation.IsPlaying("fa"));
         Assert.Equal(0, s.holder.transform.eulerAngles.z);
         Assert.DoesNotContain((GameObject[])s["t1"], p => p.active);
+        // The obstacle touched while dead started no second death: the new round goes on.
+        s.robot.SendMessage("PlayerMove");
+        s.Enter(RunnerScene.Trigger(s.start, "coin"));
+        Loop.Run(2);
+        Assert.Equal(1, s.score.score);
+        Assert.False((bool)s["dead"]);
     }
 
     [Fact]

@@ -173,6 +173,11 @@ public class MendedScriptTests : SceneTest
         Assert.Equal(0.2, (s.transform.position - new Vector3(1, 1, 1)).magnitude, 3);
         Loop.Run(0.6f);
         Assert.Equal(new Vector3(1, 1, 1).ToString(), s.transform.position.ToString());
+        s.gameObject.SendMessage("Shaking");
+        Loop.Run(0.2f);
+        s.gameObject.SendMessage("Shaking");
+        Loop.Run(0.8f);
+        Assert.Equal(new Vector3(1, 1, 1).ToString(), s.transform.position.ToString());
     }
 
     static (shield, Renderer robotRenderer, prabhutestnew robot) ShieldOnRobot()
