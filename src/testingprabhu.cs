@@ -1,78 +1,79 @@
 using System;
 using System.Collections;
+using UnityEngine;
 /// <summary>
 /// Player controller for the runner: moves the holder forward, drives the character, spawns track
 /// pieces in time phases and handles pickups, swipes and resets.
 /// </summary>
 [Serializable]
-public class testingprabhu : UnityEngine.MonoBehaviour
+public class testingprabhu : MonoBehaviour
 {
-    public UnityEngine.GameObject rotobject;
-    public UnityEngine.GameObject[] aireffect;
+    public GameObject rotobject;
+    public GameObject[] aireffect;
     public int tempspeed;
-    public UnityEngine.AudioClip coinsound;
-    public UnityEngine.Vector3 campos;
-    public UnityEngine.Quaternion camrot;
-    public UnityEngine.GameObject scorehandler;
-    public UnityEngine.Vector3 playerpos;
-    public UnityEngine.Vector3 tpos;
-    public UnityEngine.Quaternion trot;
-    public UnityEngine.GameObject objrot;
+    public AudioClip coinsound;
+    public Vector3 campos;
+    public Quaternion camrot;
+    public GameObject scorehandler;
+    public Vector3 playerpos;
+    public Vector3 tpos;
+    public Quaternion trot;
+    public GameObject objrot;
     public bool inair;
-    public UnityEngine.GameObject targetobj;
-    public UnityEngine.GameObject maincam;
-    public UnityEngine.GameObject[] t1;
-    public UnityEngine.GameObject[] t2;
-    public UnityEngine.GameObject[] t3;
-    public UnityEngine.GameObject holder;
+    public GameObject targetobj;
+    public GameObject maincam;
+    public GameObject[] t1;
+    public GameObject[] t2;
+    public GameObject[] t3;
+    public GameObject holder;
     public bool holdermove = false;
-    public UnityEngine.CharacterController controller;
+    public CharacterController controller;
     public float speed = 6;
     public float jumpSpeed = 8;
     public float gravity = 20;
-    private UnityEngine.Vector3 moveDirection = UnityEngine.Vector3.zero; 
-    public UnityEngine.Quaternion startrot;
-    public UnityEngine.Vector3 holderpos;
-    public UnityEngine.Quaternion holderrot;
-    public UnityEngine.GameObject destroyeffect;
+    private Vector3 moveDirection = Vector3.zero; 
+    public Quaternion startrot;
+    public Vector3 holderpos;
+    public Quaternion holderrot;
+    public GameObject destroyeffect;
     public int time = 0;
     public int n1 = 0;
     public int n2 = 0;
     public int n0 = 0;
-    public UnityEngine.GameObject clone;
-    public UnityEngine.GameObject clone1;
-    public UnityEngine.GameObject clone2;
-    public UnityEngine.GameObject clone3;
+    public GameObject clone;
+    public GameObject clone1;
+    public GameObject clone2;
+    public GameObject clone3;
     public bool track = false;
     public bool test = false;
     public bool jumped = false;
-    public UnityEngine.CapsuleCollider capsuleCollider;
+    public CapsuleCollider capsuleCollider;
     public bool swipeup = false;
     public bool swipe = false;
     public bool swipedown = false;
-    public UnityEngine.Texture swipup;
-    public UnityEngine.Texture swipdown;
-    public UnityEngine.Texture swipleft; 
-    public UnityEngine.Texture swipright; 
+    public Texture swipup;
+    public Texture swipdown;
+    public Texture swipleft; 
+    public Texture swipright; 
     public virtual void Start()
     {
         // Only "Cylinder" is looked up by name here; if no object has that name, the Rotate call
         // in FixedUpdate fails once holdermove is set.
-        rotobject = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("Cylinder")));
+        rotobject = GameObject.Find("Cylinder");
         // tempspeed stores the starting speed as an int, so a fractional speed such as 6.5 comes
         // back as 6 in PlayerMove.
-        tempspeed = ((int)(speed));
-        ((UnityEngine.Component)(this)).animation.CrossFade("fa");
+        tempspeed = (int)speed;
+        animation.CrossFade("fa");
         // Every start pose is captured once, before anything moves; RestartPlayer and
         // RestartPlayer1 put objects back to these values.
         campos = maincam.transform.position;
         camrot = maincam.transform.rotation;
         holderpos = holder.transform.position;
         holderrot = holder.transform.rotation;
-        playerpos = ((UnityEngine.Component)(this)).transform.position;
+        playerpos = transform.position;
         tpos = targetobj.transform.position;
         trot = targetobj.transform.rotation;
-        startrot = ((UnityEngine.Component)(this)).transform.rotation;
+        startrot = transform.rotation;
     }
 
     /// <summary>
@@ -81,68 +82,62 @@ public class testingprabhu : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void FixedUpdate()
     {
-        if (((bool)(holdermove)) == true)
+        if (holdermove == true)
         {
-            holder.transform.Translate(((float)(0)), ((float)(0)), ((float)(speed * UnityEngine.Time.deltaTime)));
-            rotobject.transform.Rotate(((float)(0)), ((float)(-4 * UnityEngine.Time.deltaTime)), ((float)(0)));
+            holder.transform.Translate(0, 0, speed * Time.deltaTime);
+            rotobject.transform.Rotate(0, -4 * Time.deltaTime, 0);
         }
         // The controller is looked up again on every tick. SwipeDown and InreaseControllerHeight
         // use this field, so they depend on FixedUpdate having run at least once.
-        controller = ((UnityEngine.CharacterController)(((UnityEngine.Component)(this)).GetComponent(typeof(UnityEngine.CharacterController))));
+        controller = (CharacterController)GetComponent(typeof(CharacterController));
         if (controller.isGrounded)
         {
             // The move vector is zeroed, so on the ground only the y part (jump, then gravity) has
             // any effect. Multiplying by speed leaves it at zero.
-            moveDirection = new UnityEngine.Vector3(((float)(0)), ((float)(0)), ((float)(0)));
-            moveDirection = ((UnityEngine.Component)(this)).transform.TransformDirection(moveDirection);
-            moveDirection *= (speed);
-            if (UnityEngine.Input.GetButton("Jump")) moveDirection.y = (jumpSpeed);
+            moveDirection = new Vector3(0, 0, 0);
+            moveDirection = transform.TransformDirection(moveDirection);
+            moveDirection *= speed;
+            if (Input.GetButton("Jump")) moveDirection.y = jumpSpeed;
             // jumped is set by SwipeLeft and cleared here, so a swipe made in the air waits until
             // the next grounded tick.
-            if (((bool)(jumped)) == true)
+            if (jumped == true)
             {
                 jumped = false;
-                ((UnityEngine.Component)(this)).animation.CrossFade("Robot_jump");
-                moveDirection.y = (jumpSpeed);
-                ((UnityEngine.Component)(this)).animation.CrossFadeQueued("Robot_run");
+                animation.CrossFade("Robot_jump");
+                moveDirection.y = jumpSpeed;
+                animation.CrossFadeQueued("Robot_run");
             }
         }
         // Run animation speed follows speed/20, so the starting speed of 6 plays it at 0.3x and 20
         // plays it at 1x.
         if (inair == false)
         {
-            ((UnityEngine.Component)(this)).animation["Robot_run"].speed = ((float)(speed / 20));
+            animation["Robot_run"].speed = speed / 20;
             gravity = 20;
-            ((UnityEngine.Component)(this)).transform.rotation = startrot;
-            moveDirection.y -= (gravity * UnityEngine.Time.deltaTime);
-            controller.Move((moveDirection * UnityEngine.Time.deltaTime));
+            transform.rotation = startrot;
+            moveDirection.y -= gravity * Time.deltaTime;
+            controller.Move(moveDirection * Time.deltaTime);
         }
-        if (((bool)(inair)) == true)
+        if (inair == true)
         {
             // While flying, the x position is clamped to the range 3.6 to 6.6 before tilt steering
             // is applied.
-            if (((UnityEngine.Component)(this)).transform.position.x >= 6.6f)
+            if (transform.position.x >= 6.6f)
             {
-                float v = ((float)(6.6f));
-                UnityEngine.Vector3 v0 = ((UnityEngine.Component)(this)).transform.position;
-                ((UnityEngine.Component)(this)).transform.position = v0 = new UnityEngine.Vector3(v, v0.y, v0.z);
+                transform.position = new Vector3(6.6f, transform.position.y, transform.position.z);
             }
-            if (((UnityEngine.Component)(this)).transform.position.x <= 3.6f)
+            if (transform.position.x <= 3.6f)
             {
-                float v = ((float)(3.6f));
-                UnityEngine.Vector3 v0 = ((UnityEngine.Component)(this)).transform.position;
-                ((UnityEngine.Component)(this)).transform.position = v0 = new UnityEngine.Vector3(v, v0.y, v0.z);
+                transform.position = new Vector3(3.6f, transform.position.y, transform.position.z);
             }
             // Height is pinned to the start y, so the character keeps a fixed altitude in flight.
-            float v1 = ((float)(playerpos.y));
-            UnityEngine.Vector3 v2 = ((UnityEngine.Component)(this)).transform.position;
-            ((UnityEngine.Component)(this)).transform.position = v2 = new UnityEngine.Vector3(v2.x, v1, v2.z);
-            ((UnityEngine.Component)(this)).transform.Translate((UnityEngine.Input.acceleration.x * 12 * UnityEngine.Time.deltaTime), ((float)(0)), ((float)(0)));
+            transform.position = new Vector3(transform.position.x, playerpos.y, transform.position.z);
+            transform.Translate(Input.acceleration.x * 12 * Time.deltaTime, 0, 0);
             // Gravity is 0 here, but moveDirection.y still holds whatever value it had when the
             // flight began.
             gravity = 0;
-            moveDirection.y -= (gravity * UnityEngine.Time.deltaTime);
-            controller.Move((moveDirection * UnityEngine.Time.deltaTime));
+            moveDirection.y -= gravity * Time.deltaTime;
+            controller.Move(moveDirection * Time.deltaTime);
         }
     }
 
@@ -153,12 +148,12 @@ public class testingprabhu : UnityEngine.MonoBehaviour
     public virtual void PlayerMove()
     {
         holder.gameObject.SendMessage("NotDead");
-        speed = ((float)(tempspeed));
-        ((UnityEngine.Component)(this)).animation.CrossFade("Robot_run");
-        UnityEngine.Debug.Log("ok");
+        speed = tempspeed;
+        animation.CrossFade("Robot_run");
+        Debug.Log("ok");
         holdermove = true;
-        ((UnityEngine.MonoBehaviour)(this)).CancelInvoke("Timer");
-        ((UnityEngine.MonoBehaviour)(this)).InvokeRepeating("Timer", ((float)(1)), ((float)(1)));
+        CancelInvoke("Timer");
+        InvokeRepeating("Timer", 1, 1);
     }
 
     /// <summary>
@@ -174,29 +169,29 @@ public class testingprabhu : UnityEngine.MonoBehaviour
     /// Runs as a coroutine, so a swipe-tag trigger pauses here for one second before the checks
     /// below it run for the same collider.
     /// </summary>
-    public virtual IEnumerator OnTriggerEnter(UnityEngine.Collider other)
+    public virtual IEnumerator OnTriggerEnter(Collider other)
     {
-        if (((UnityEngine.Component)(other)).collider.tag == "swipe")
+        if (other.collider.tag == "swipe")
         {
             swipe = true;
-            yield return (object)(new UnityEngine.WaitForSeconds(((float)(1))));
+            yield return new WaitForSeconds(1);
             swipe = false;
         }
-        if (((UnityEngine.Component)(other)).collider.tag == "swipeup")
+        if (other.collider.tag == "swipeup")
         {
             swipeup = true;
-            yield return (object)(new UnityEngine.WaitForSeconds(((float)(1))));
+            yield return new WaitForSeconds(1);
             swipeup = false;
         }
-        if (((UnityEngine.Component)(other)).collider.tag == "swipedown")
+        if (other.collider.tag == "swipedown")
         {
             swipedown = true;
-            yield return (object)(new UnityEngine.WaitForSeconds(((float)(1))));
+            yield return new WaitForSeconds(1);
             swipedown = false;
         }
         // track blocks repeat spawns while the player stays inside a levelend trigger;
         // OnTriggerExit clears it.
-        if ((((UnityEngine.Component)(other)).collider.tag == "levelend" && track == false))
+        if (other.collider.tag == "levelend" && track == false)
         {
             track = true;
             // At time 0 through 20, pieces from t1 are spawned. The second such trigger in a row
@@ -212,12 +207,12 @@ public class testingprabhu : UnityEngine.MonoBehaviour
                     targetobj.transform.rotation = trot;
                     holder.gameObject.SendMessage("OnTunnel");
                 }
-                UnityEngine.Debug.Log("starting");
-                int newobj = ((int)(UnityEngine.Random.Range(0, 3)));
+                Debug.Log("starting");
+                int newobj = UnityEngine.Random.Range(0, 3);
                 // The new piece is placed 69 units back along z from the trigger's parent, with
                 // the same rotation as the parent. Random.Range(0, 3) on ints returns 0 to 2, so
                 // t1 needs at least 3 entries.
-                clone = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(((UnityEngine.Object)(t1[newobj].gameObject)), other.transform.parent.position - new UnityEngine.Vector3(((float)(0)), ((float)(0)), ((float)(69))), other.transform.parent.rotation)));
+                clone = (GameObject)Instantiate(t1[newobj].gameObject, other.transform.parent.position - new Vector3(0, 0, 69), other.transform.parent.rotation);
                 clone.transform.parent = holder.transform;
                 // The "Finish" tag is what the restart routines use to find and destroy spawned
                 // pieces.
@@ -231,13 +226,11 @@ public class testingprabhu : UnityEngine.MonoBehaviour
                     holder.gameObject.SendMessage("SideAngle");
                     // Turns the target 32 degrees in yaw and moves it to x = 2.5, z + 1. It
                     // happens only on the second piece of this phase.
-                    float v = ((float)(targetobj.transform.eulerAngles.y - 32));
-                    UnityEngine.Vector3 v0 = targetobj.transform.eulerAngles;
-                    targetobj.transform.eulerAngles = v0 = new UnityEngine.Vector3(v0.x, v, v0.z);
-                    targetobj.transform.position = new UnityEngine.Vector3(((float)(2.5f)), targetobj.transform.position.y, targetobj.transform.position.z + 1);
+                    targetobj.transform.eulerAngles = new Vector3(targetobj.transform.eulerAngles.x, targetobj.transform.eulerAngles.y - 32, targetobj.transform.eulerAngles.z);
+                    targetobj.transform.position = new Vector3(2.5f, targetobj.transform.position.y, targetobj.transform.position.z + 1);
                 }
-                int newobj1 = ((int)(UnityEngine.Random.Range(0, 3)));
-                clone1 = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(((UnityEngine.Object)(t2[newobj1].gameObject)), other.transform.parent.position - new UnityEngine.Vector3(((float)(0)), ((float)(0)), ((float)(69))), other.transform.parent.rotation)));
+                int newobj1 = UnityEngine.Random.Range(0, 3);
+                clone1 = (GameObject)Instantiate(t2[newobj1].gameObject, other.transform.parent.position - new Vector3(0, 0, 69), other.transform.parent.rotation);
                 clone1.transform.parent = holder.transform;
                 clone1.gameObject.tag = "Finish";
             }
@@ -251,29 +244,25 @@ public class testingprabhu : UnityEngine.MonoBehaviour
                     if (speed < 30) speed += 5;
                     if (speed >= 30) speed += 1;
                     for (int i = 0; i < aireffect.Length; i += 1) aireffect[i].gameObject.SetActive(true);
-                    ((UnityEngine.Component)(this)).animation.CrossFade("Jump_to_fly");
-                    ((UnityEngine.Component)(this)).animation.CrossFadeQueued("flying");
-                    float v = ((float)(playerpos.y));
-                    UnityEngine.Vector3 v0 = ((UnityEngine.Component)(this)).transform.position;
-                    ((UnityEngine.Component)(this)).transform.position = v0 = new UnityEngine.Vector3(v0.x, v, v0.z);
+                    animation.CrossFade("Jump_to_fly");
+                    animation.CrossFadeQueued("flying");
+                    transform.position = new Vector3(transform.position.x, playerpos.y, transform.position.z);
                     holder.gameObject.SendMessage("OnAir");
                     // From here FixedUpdate uses the flight branch: no gravity, x is clamped, and
                     // the character steers by tilt.
                     inair = true;
-                    int v1 = ((int)(180));
-                    UnityEngine.Vector3 v2 = targetobj.transform.eulerAngles;
-                    targetobj.transform.eulerAngles = v2 = new UnityEngine.Vector3(v2.x, ((float)(v1)), v2.z);
-                    targetobj.transform.position = new UnityEngine.Vector3(5.131518f, targetobj.transform.position.y, targetobj.transform.position.z);
+                    targetobj.transform.eulerAngles = new Vector3(targetobj.transform.eulerAngles.x, 180, targetobj.transform.eulerAngles.z);
+                    targetobj.transform.position = new Vector3(5.131518f, targetobj.transform.position.y, targetobj.transform.position.z);
                 }
                 // n1 is reset here so the landing phase below counts its own pieces from zero.
                 n1 = 0;
-                int newobj2 = ((int)(UnityEngine.Random.Range(0, 3)));
-                clone2 = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(((UnityEngine.Object)(t3[newobj2].gameObject)), other.transform.parent.position - new UnityEngine.Vector3(((float)(0)), ((float)(0)), ((float)(69))), other.transform.parent.rotation)));
+                int newobj2 = UnityEngine.Random.Range(0, 3);
+                clone2 = (GameObject)Instantiate(t3[newobj2].gameObject, other.transform.parent.position - new Vector3(0, 0, 69), other.transform.parent.rotation);
                 clone2.transform.parent = holder.transform;
                 clone2.gameObject.tag = "Finish";
                 // Broadcasts the current speed to the object named "AdsetupVer3.0". This fails if
                 // no object has that name.
-                UnityEngine.GameObject testobj = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("AdsetupVer3.0")));
+                GameObject testobj = GameObject.Find("AdsetupVer3.0");
                 testobj.BroadcastMessage("Damage", speed);
             }
             if (time > 60 && time <= 80)
@@ -286,60 +275,52 @@ public class testingprabhu : UnityEngine.MonoBehaviour
                 if (n1 == 2)
                 {
                     for (int i = 0; i < aireffect.Length; i += 1) aireffect[i].gameObject.SetActive(false);
-                    ((UnityEngine.Component)(this)).animation.CrossFade("fly_landing");
-                    ((UnityEngine.Component)(this)).animation.CrossFadeQueued("Robot_run");
-                    float v = ((float)(playerpos.x));
-                    UnityEngine.Vector3 v0 = ((UnityEngine.Component)(this)).transform.position;
-                    ((UnityEngine.Component)(this)).transform.position = v0 = new UnityEngine.Vector3(v, v0.y, v0.z);
+                    animation.CrossFade("fly_landing");
+                    animation.CrossFadeQueued("Robot_run");
+                    transform.position = new Vector3(playerpos.x, transform.position.y, transform.position.z);
                     holder.gameObject.SendMessage("SideAngle");
                     inair = false;
-                    float v1 = ((float)(targetobj.transform.eulerAngles.y - 32));
-                    UnityEngine.Vector3 v2 = targetobj.transform.eulerAngles;
-                    targetobj.transform.eulerAngles = v2 = new UnityEngine.Vector3(v2.x, v1, v2.z);
-                    targetobj.transform.position = new UnityEngine.Vector3(((float)(2.5f)), targetobj.transform.position.y, targetobj.transform.position.z);
+                    targetobj.transform.eulerAngles = new Vector3(targetobj.transform.eulerAngles.x, targetobj.transform.eulerAngles.y - 32, targetobj.transform.eulerAngles.z);
+                    targetobj.transform.position = new Vector3(2.5f, targetobj.transform.position.y, targetobj.transform.position.z);
                 }
-                int newobj3 = ((int)(UnityEngine.Random.Range(0, 3)));
+                int newobj3 = UnityEngine.Random.Range(0, 3);
                 // This phase reuses the t2 pool.
-                clone3 = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(((UnityEngine.Object)(t2[newobj3].gameObject)), other.transform.parent.position - new UnityEngine.Vector3(((float)(0)), ((float)(0)), ((float)(69))), other.transform.parent.rotation)));
+                clone3 = (GameObject)Instantiate(t2[newobj3].gameObject, other.transform.parent.position - new Vector3(0, 0, 69), other.transform.parent.rotation);
                 clone3.transform.parent = holder.transform;
                 clone3.gameObject.tag = "Finish";
             }
         }
         // Check snaps the player to the start height, then one second later to the start x.
-        if (((UnityEngine.Component)(other)).collider.tag == "explosion") StartCoroutine_Auto(Check());
-        if (((UnityEngine.Component)(other)).collider.tag == "coin")
+        if (other.collider.tag == "explosion") StartCoroutine_Auto(Check());
+        if (other.collider.tag == "coin")
         {
             scorehandler.gameObject.SendMessage("AddScore");
-            UnityEngine.Object.Destroy(((UnityEngine.Object)(((UnityEngine.Component)(other)).gameObject)));
-            UnityEngine.Debug.Log("coins");
-            ((UnityEngine.Component)(this)).audio.clip = coinsound;
-            ((UnityEngine.Component)(this)).audio.Play();
+            Destroy(other.gameObject);
+            Debug.Log("coins");
+            audio.clip = coinsound;
+            audio.Play();
         }
-        if (((UnityEngine.Component)(other)).collider.tag == "crate")
+        if (other.collider.tag == "crate")
         {
-            UnityEngine.Object.Destroy(((UnityEngine.Object)(((UnityEngine.Component)(other)).gameObject)));
-            UnityEngine.Object.Instantiate(((UnityEngine.Object)(destroyeffect)), ((UnityEngine.Component)(other)).gameObject.transform.position, ((UnityEngine.Component)(other)).gameObject.transform.rotation);
+            Destroy(other.gameObject);
+            Instantiate(destroyeffect, other.gameObject.transform.position, other.gameObject.transform.rotation);
             StartCoroutine_Auto(Check());
         }
         // Asks the parent of the exit trigger to run its Destroy handler.
-        if (((UnityEngine.Component)(other)).collider.tag == "exit") ((UnityEngine.Component)(((UnityEngine.Component)(other)).transform.parent)).SendMessage("Destroy");
+        if (other.collider.tag == "exit") other.transform.parent.SendMessage("Destroy");
     }
 
-    public virtual void OnTriggerExit(UnityEngine.Collider other)
+    public virtual void OnTriggerExit(Collider other)
     {
-        if (((UnityEngine.Component)(other)).collider.tag == "levelend") track = false;
-        if (((UnityEngine.Component)(other)).collider.tag == "explosion") print("exit");
+        if (other.collider.tag == "levelend") track = false;
+        if (other.collider.tag == "explosion") print("exit");
     }
 
     public virtual IEnumerator Check()
     {
-        float v = ((float)(playerpos.y));
-        UnityEngine.Vector3 v0 = ((UnityEngine.Component)(this)).transform.position;
-        ((UnityEngine.Component)(this)).transform.position = v0 = new UnityEngine.Vector3(v0.x, v, v0.z);
-        yield return (object)(new UnityEngine.WaitForSeconds(((float)(1))));
-        float v1 = ((float)(playerpos.x));
-        UnityEngine.Vector3 v2 = ((UnityEngine.Component)(this)).transform.position;
-        ((UnityEngine.Component)(this)).transform.position = v2 = new UnityEngine.Vector3(v1, v2.y, v2.z);
+        transform.position = new Vector3(transform.position.x, playerpos.y, transform.position.z);
+        yield return new WaitForSeconds(1);
+        transform.position = new Vector3(playerpos.x, transform.position.y, transform.position.z);
     }
 
     public virtual void SwipeLeft()
@@ -354,17 +335,13 @@ public class testingprabhu : UnityEngine.MonoBehaviour
     {
         if (inair == false)
         {
-            ((UnityEngine.Component)(this)).animation.CrossFade("Robot_skid");
-            ((UnityEngine.Component)(this)).animation.CrossFadeQueued("Robot_run");
-            capsuleCollider = ((UnityEngine.CapsuleCollider)(((UnityEngine.Component)(this)).GetComponent("CapsuleCollider")));
+            animation.CrossFade("Robot_skid");
+            animation.CrossFadeQueued("Robot_run");
+            capsuleCollider = (CapsuleCollider)GetComponent("CapsuleCollider");
             capsuleCollider.height = 0.5f;
-            float v = ((float)(0.3f));
-            UnityEngine.Vector3 v0 = capsuleCollider.center;
-            capsuleCollider.center = v0 = new UnityEngine.Vector3(v0.x, v, v0.z);
+            capsuleCollider.center = new Vector3(capsuleCollider.center.x, 0.3f, capsuleCollider.center.z);
             controller.height = 0.5f;
-            v = ((float)(0.3f));
-            v0 = controller.center;
-            controller.center = v0 = new UnityEngine.Vector3(v0.x, v, v0.z);
+            controller.center = new Vector3(controller.center.x, 0.3f, controller.center.z);
             StartCoroutine_Auto(InreaseControllerHeight());
         }
     }
@@ -375,16 +352,12 @@ public class testingprabhu : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual IEnumerator InreaseControllerHeight()
     {
-        yield return (object)(new UnityEngine.WaitForSeconds(((float)(1))));
-        ((UnityEngine.Component)(this)).transform.position = playerpos;
+        yield return new WaitForSeconds(1);
+        transform.position = playerpos;
         controller.height = 2.15f;
-        float v = ((float)(1.03f));
-        UnityEngine.Vector3 v0 = controller.center;
-        controller.center = v0 = new UnityEngine.Vector3(v0.x, v, v0.z);
+        controller.center = new Vector3(controller.center.x, 1.03f, controller.center.z);
         capsuleCollider.height = 2.15f;
-        v = ((float)(1.03f));
-        v0 = capsuleCollider.center;
-        capsuleCollider.center = v0 = new UnityEngine.Vector3(v0.x, v, v0.z);
+        capsuleCollider.center = new Vector3(capsuleCollider.center.x, 1.03f, capsuleCollider.center.z);
     }
 
     /// <summary>
@@ -406,10 +379,10 @@ public class testingprabhu : UnityEngine.MonoBehaviour
         targetobj.transform.rotation = trot;
         holder.transform.position = holderpos;
         holder.transform.rotation = holderrot;
-        ((UnityEngine.Component)(this)).transform.position = playerpos;
-        ((UnityEngine.Component)(this)).animation.CrossFade("fly_landing");
-        ((UnityEngine.Component)(this)).animation.CrossFadeQueued("robot_relax");
-        yield return (object)(new UnityEngine.WaitForSeconds(((float)(1))));
+        transform.position = playerpos;
+        animation.CrossFade("fly_landing");
+        animation.CrossFadeQueued("robot_relax");
+        yield return new WaitForSeconds(1);
         test = false;
         holder.gameObject.SendMessage("OnTunnel");
         inair = false;
@@ -417,8 +390,8 @@ public class testingprabhu : UnityEngine.MonoBehaviour
         time = 0;
         // Destroy only takes effect at the end of the frame, so the objects can still be found
         // until then.
-        UnityEngine.GameObject[] clones = ((UnityEngine.GameObject[])(UnityEngine.GameObject.FindGameObjectsWithTag("Finish")));
-        for (int i = 0; i < clones.Length; i += 1) UnityEngine.Object.Destroy(((UnityEngine.Object)(clones[i].gameObject)));
+        GameObject[] clones = GameObject.FindGameObjectsWithTag("Finish");
+        for (int i = 0; i < clones.Length; i += 1) Destroy(clones[i].gameObject);
         n0 = 0;
         n1 = 0;
         n2 = 0;
@@ -428,14 +401,14 @@ public class testingprabhu : UnityEngine.MonoBehaviour
     {
         // Hint images are drawn as square labels half the screen wide, at a quarter of the screen
         // height.
-        if (((bool)(swipeup)) == true) UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(UnityEngine.Screen.width / 2)), ((float)(UnityEngine.Screen.height / 4)), ((float)(UnityEngine.Screen.width / 2)), ((float)(UnityEngine.Screen.width / 2))), swipup);
-        if (((bool)(swipedown)) == true) UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(UnityEngine.Screen.width / 2)), ((float)(UnityEngine.Screen.height / 4)), ((float)(UnityEngine.Screen.width / 2)), ((float)(UnityEngine.Screen.width / 2))), swipdown);
-        if (((bool)(swipe)) == true)
+        if (swipeup == true) GUI.Label(new Rect(Screen.width / 2, Screen.height / 4, Screen.width / 2, Screen.width / 2), swipup);
+        if (swipedown == true) GUI.Label(new Rect(Screen.width / 2, Screen.height / 4, Screen.width / 2, Screen.width / 2), swipdown);
+        if (swipe == true)
         {
             // The left-swipe image sits on the right half and the right-swipe image on the left
             // half.
-            UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(UnityEngine.Screen.width - UnityEngine.Screen.width / 2)), ((float)(UnityEngine.Screen.height / 4)), ((float)(UnityEngine.Screen.width / 2)), ((float)(UnityEngine.Screen.width / 2))), swipleft);
-            UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(0)), ((float)(UnityEngine.Screen.height / 4)), ((float)(UnityEngine.Screen.width / 2)), ((float)(UnityEngine.Screen.width / 2))), swipright);
+            GUI.Label(new Rect(Screen.width - Screen.width / 2, Screen.height / 4, Screen.width / 2, Screen.width / 2), swipleft);
+            GUI.Label(new Rect(0, Screen.height / 4, Screen.width / 2, Screen.width / 2), swipright);
         }
     }
 
@@ -449,22 +422,22 @@ public class testingprabhu : UnityEngine.MonoBehaviour
         targetobj.transform.rotation = trot;
         holder.transform.position = holderpos;
         holder.transform.rotation = holderrot;
-        yield return (object)(new UnityEngine.WaitForSeconds(0.6f));
-        UnityEngine.Debug.Log("playerposition" + playerpos);
-        ((UnityEngine.Component)(this)).transform.position = (UnityEngine.Vector3)(playerpos + new UnityEngine.Vector3(((float)(0)), ((float)(2)), ((float)(0))));
-        ((UnityEngine.Component)(this)).animation.CrossFade("fly_landing");
-        ((UnityEngine.Component)(this)).animation.CrossFadeQueued("robot_relax");
-        ((UnityEngine.Behaviour)(((UnityEngine.Component)(this)).animation)).enabled = true;
-        ((UnityEngine.Component)(this)).animation.CrossFade("fly_landing");
-        ((UnityEngine.Component)(this)).animation.CrossFadeQueued("robot_relax");
-        yield return (object)(new UnityEngine.WaitForSeconds(((float)(1))));
+        yield return new WaitForSeconds(0.6f);
+        Debug.Log("playerposition" + playerpos);
+        transform.position = playerpos + new Vector3(0, 2, 0);
+        animation.CrossFade("fly_landing");
+        animation.CrossFadeQueued("robot_relax");
+        animation.enabled = true;
+        animation.CrossFade("fly_landing");
+        animation.CrossFadeQueued("robot_relax");
+        yield return new WaitForSeconds(1);
         test = false;
         holder.gameObject.SendMessage("OnTunnel");
         inair = false;
         for (int i = 0; i < aireffect.Length; i += 1) aireffect[i].gameObject.SetActive(false);
         time = 0;
-        UnityEngine.GameObject[] clones = ((UnityEngine.GameObject[])(UnityEngine.GameObject.FindGameObjectsWithTag("Finish")));
-        for (int i = 0; i < clones.Length; i += 1) UnityEngine.Object.Destroy(((UnityEngine.Object)(clones[i].gameObject)));
+        GameObject[] clones = GameObject.FindGameObjectsWithTag("Finish");
+        for (int i = 0; i < clones.Length; i += 1) Destroy(clones[i].gameObject);
         n0 = 0;
         n1 = 0;
         n2 = 0;
