@@ -18,11 +18,7 @@ public class bulletdestroy : UnityEngine.MonoBehaviour
     public virtual IEnumerator Check()
     {
         // Destroy runs once the five-second wait ends.
-        yield return (object)(new UnityEngine.WaitForSeconds(((float)(5))));
-        UnityEngine.Object.Destroy(((UnityEngine.Object)(((UnityEngine.Component)(this)).gameObject)));
-    }
-
-    public virtual void Main()
-    {
+        yield return new UnityEngine.WaitForSeconds(5);
+        Destroy(gameObject);
     }
 }

@@ -6,10 +6,6 @@ using UnityEngine;
 [System.Serializable]
 public class rotateed : MonoBehaviour
 {
-    public rotateed()
-    {
-    }
-
     public virtual void Start()
     {
     }

@@ -44,8 +44,4 @@ public class shake : MonoBehaviour
 	{
 		shakeNow = true;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

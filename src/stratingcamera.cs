@@ -6,10 +6,6 @@ using UnityEngine;
 [System.Serializable]
 public class stratingcamera : MonoBehaviour
 {
-    public stratingcamera()
-    {
-    }
-
     public virtual void Start()
     {
     }

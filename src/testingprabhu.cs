@@ -442,8 +442,4 @@ public class testingprabhu : MonoBehaviour
         n1 = 0;
         n2 = 0;
     }
-
-    public virtual void Main()
-    {
-    }
 }
