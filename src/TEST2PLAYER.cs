@@ -70,7 +70,6 @@ public class TEST2PLAYER : MonoBehaviour
 	
 	public void  Update (){
 
-		var a = true;
 
 		if(!dead)
 		{
@@ -86,7 +85,7 @@ public class TEST2PLAYER : MonoBehaviour
 		
 		controller = (CharacterController)GetComponent(typeof(CharacterController));
 		
-		if (controller.isGrounded && move == a) 
+		if (controller.isGrounded && move == true) 
 		{
 			// A unit forward step, scaled by speed below: speed units a second.
 			moveDirection = new Vector3(0, 0 , 1);
@@ -97,7 +96,7 @@ public class TEST2PLAYER : MonoBehaviour
 			
 			// Either swipe flag triggers a jump; both are cleared so one swipe gives only one
 			// jump.
-			if(left ==a || right == a)
+			if(left == true || right == true)
 			{
 					left = false;
 					right = false;
@@ -122,7 +121,7 @@ public class TEST2PLAYER : MonoBehaviour
 			controller.Move(moveDirection * Time.deltaTime);
 		}
 
-		if(dead == a)
+		if(dead == true)
 		{
 			moveDirection.y = moveDirection.y - gravity * Time.deltaTime;
 			controller.Move(moveDirection * Time.deltaTime);
@@ -247,8 +246,7 @@ public class TEST2PLAYER : MonoBehaviour
 	/// </summary>
 	public IEnumerator  DeadCheck ()
 	{
-		bool by = true;
-		if(dead == by)
+		if(dead == true)
 		{
 			float a;
 			Vector3 a1;

@@ -223,8 +223,7 @@ public class charactercontrollermover : MonoBehaviour
     public virtual  IEnumerator DeadCheck()
 	{
 		// DeadCheck only acts if dead is still true when it starts.
-		bool ditto = true;
-		if (dead == ditto)
+		if (dead == true)
 		{
 			// Moves the target back 1.6 units in local z each time death is handled.
 			float gh = this.target.transform.localPosition.z - 1.6f;

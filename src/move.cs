@@ -25,10 +25,9 @@ public class move : MonoBehaviour
 
     public virtual void Update()
     {
-        bool ru = true;
         bloom.transform.eulerAngles = new Vector3(bloom.transform.eulerAngles.x, bloom.transform.eulerAngles.y + (speed * Time.deltaTime), bloom.transform.eulerAngles.z);
         camera1.transform.Rotate(0, Input.acceleration.x * 10 * Time.deltaTime, 0);
-        if (rot == ru)
+        if (rot == true)
         {
             // Clamps yaw to 11 to 18 degrees, compared as a signed angle so a tilt below 0 goes
             // to 11.

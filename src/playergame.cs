@@ -91,17 +91,16 @@ public class playergame : MonoBehaviour
 
     public virtual void Update()
     {
-        bool z = true;
         if (!dead)
         {
             controller = (CharacterController)this.GetComponent(typeof(CharacterController));
-            if (controller.isGrounded && this.move == z)
+            if (controller.isGrounded && this.move == true)
             {
                 moveDirection = new Vector3(0, 0, 1);
                 moveDirection = this.transform.TransformDirection(moveDirection);
                 moveDirection *= this.speed;
                 //JUMP ANIMATION
-                if (left == z || right == z)
+                if (left == true || right == true)
                 {
                     left = false;
                     right = false;
@@ -124,7 +123,7 @@ public class playergame : MonoBehaviour
             moveDirection.y = moveDirection.y - (this.gravity * Time.deltaTime);
             controller.Move(moveDirection * Time.deltaTime);
         }
-        if (dead == z)
+        if (dead == true)
         {
             moveDirection.y = moveDirection.y - (this.gravity * Time.deltaTime);
             controller.Move(moveDirection * Time.deltaTime);
@@ -274,8 +273,7 @@ public class playergame : MonoBehaviour
 
     public virtual IEnumerator DeadCheck()
     {
-        bool ditto = true;
-        if (dead == ditto)
+        if (dead == true)
         {
             // Resets the target to a fixed local offset, unlike the relative move in
             // charactercontrollermover.
@@ -367,17 +365,16 @@ public class playergame : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool a = true;
-        if (swipeup == a)
+        if (swipeup == true)
         {
             // Hint sized to half the screen width in both directions, so it stays square.
             GUI.Label(new Rect(Screen.width / 2, Screen.height / 4, Screen.width / 2, Screen.width / 2), swipup);
         }
-        if (swipedown == a)
+        if (swipedown == true)
         {
             GUI.Label(new Rect(Screen.width / 2, Screen.height / 4, Screen.width / 2, Screen.width / 2), swipdown);
         }
-        if (swipe == a)
+        if (swipe == true)
         {
             // Left and right hints fill the two halves of the screen side by side.
             GUI.Label(new Rect(Screen.width - Screen.width / 2, Screen.height / 4, Screen.width / 2, Screen.width / 2), swipleft);

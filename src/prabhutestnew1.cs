@@ -118,8 +118,7 @@ public class prabhutestnew1 : MonoBehaviour
 	/// so the world moves past the player rather than the player running forward.
 	/// </summary>
 	public virtual void  FixedUpdate (){
-		var rv = true;
-		if (holdermove == rv) {
+		if (holdermove == true) {
 			holder.transform.Translate (0, 0, speed * Time.deltaTime);
 			rotobject.transform.Rotate (0, -4 * Time.deltaTime, 0);
 		}
@@ -137,7 +136,7 @@ public class prabhutestnew1 : MonoBehaviour
 			}
 			// A jump requested by SwipeLeft is used only when grounded, and then cleared, so one
 			// swipe gives at most one jump.
-			if (jumped == rv) {
+			if (jumped == true) {
 				jumped = false;
 				animation.CrossFade ("Robot_jump");
 				moveDirection.y = jumpSpeed;
@@ -156,7 +155,7 @@ public class prabhutestnew1 : MonoBehaviour
 		// Flying mode. The player is held in x between 3.6 and 6.6 and pinned to the start height,
 		// and gravity is zero. Tilt steering stops once test is set by Check, while keyboard input
 		// still works.
-		if (inair == rv && slide == false) {
+		if (inair == true && slide == false) {
 			if (transform.position.x >= 6.6f) {
 				var tempv1 = 6.6f;
 				var temppos1 = transform.position;
@@ -183,7 +182,7 @@ public class prabhutestnew1 : MonoBehaviour
 		}
 		// Water mode. Instead of moving the player, tilt rolls the whole holder. 90 degrees per g
 		// of tilt, clamped to 50 degrees either way, so a tilt of 0.3 g gives 27 degrees.
-		if (inair == rv && slide == rv) {
+		if (inair == true && slide == true) {
 			float tilt = 0;
 			tilt += -Input.acceleration.x * 90;
 			tilt = Mathf.Clamp (tilt, -50, 50);
@@ -224,7 +223,6 @@ public class prabhutestnew1 : MonoBehaviour
 	/// A coroutine, so the swipe hint branches can wait one second before hiding their hint.
 	/// </summary>
 	public  IEnumerator  OnTriggerEnter ( Collider  other  ){
-		var rv = true;
 		if (other.collider.tag == "last") {
 			Check ();
 		}
@@ -445,7 +443,7 @@ public class prabhutestnew1 : MonoBehaviour
 					airclone.transform.parent = holder.transform;
 					airclone.gameObject.tag = "Finish";
 				}
-				if (robot.gameObject.active == rv) {
+				if (robot.gameObject.active == true) {
 					robot.gameObject.SendMessage ("MoveBack");
 					robot.gameObject.active = false;
 				}
@@ -637,10 +635,9 @@ public class prabhutestnew1 : MonoBehaviour
 	/// stays set until a restart clears it.
 	/// </summary>
 	public virtual void  Check (){
-		var rv = true;
 		holder.gameObject.SendMessage ("DeadCheck");
 		if (test == false) {
-			if (robot.gameObject.active == rv) {
+			if (robot.gameObject.active == true) {
 				robot.gameObject.active = false;
 			}
 			audio.clip = expaudio;
@@ -743,14 +740,13 @@ public class prabhutestnew1 : MonoBehaviour
 	
 	
 	public virtual void  OnGUI (){
-		var thetrue = true;
-		if (swipeup == thetrue) {
+		if (swipeup == true) {
 			GUI.Label (new Rect (Screen.width / 2, Screen.height / 4, Screen.width / 2, Screen.width / 2), swipup);
 		}
-		if (swipedown == thetrue) {
+		if (swipedown == true) {
 			GUI.Label (new Rect (Screen.width / 2, Screen.height / 4, Screen.width / 2, Screen.width / 2), swipdown);
 		}
-		if (swipe == thetrue) {
+		if (swipe == true) {
 			GUI.Label (new Rect (Screen.width - Screen.width / 2, Screen.height / 4, Screen.width / 2, Screen.width / 2), swipleft);
 			GUI.Label (new Rect (0, Screen.height / 4, Screen.width / 2, Screen.width / 2), swipright);
 		}

@@ -84,8 +84,7 @@ public class randomobjects  : MonoBehaviour
 	}
 	public virtual void FixedUpdate()
 	{
-		bool rs = true;
-		if(holdermove == rs)
+		if(holdermove == true)
 		{
 			// The track holder moves forward only after PlayerMove sets holdermove, at speed units
 			// per second.
@@ -104,7 +103,7 @@ public class randomobjects  : MonoBehaviour
 				moveDirection.y = jumpSpeed;
 			// jumped is set by SwipeLeft and consumed only on a grounded step, so a swipe in
 			// mid-air waits until landing.
-			if(jumped == rs)
+			if(jumped == true)
 			{
 				jumped = false;
 				animation.CrossFade("Robot_jump");
@@ -126,7 +125,7 @@ public class randomobjects  : MonoBehaviour
 			moveDirection.y -= gravity * Time.deltaTime;
 			controller.Move(moveDirection * Time.deltaTime);
 		}
-		if(inair == rs)
+		if(inair == true)
 		{
 			// Flying stage: x is held within 3.6 to 6.6 and y pinned to the start height. A tilt
 			// of 0.5 steers 6 units per second.
@@ -443,12 +442,11 @@ public class randomobjects  : MonoBehaviour
 	}
 	public virtual void OnGUI()
 	{
-		bool a = true;
-		if(swipeup == a)
+		if(swipeup == true)
 			GUI.Label(new Rect((Screen.width)/2,(Screen.height)/4,(Screen.width)/2,(Screen.width)/2),swipup);
-		if(swipedown == a)
+		if(swipedown == true)
 			GUI.Label(new Rect((Screen.width)/2,(Screen.height)/4,(Screen.width)/2,(Screen.width)/2),swipdown);
-		if(swipe == a)
+		if(swipe == true)
 		{
 			// The left hint is drawn in the right half and the right hint in the left half.
 			GUI.Label(new Rect((Screen.width) - (Screen.width)/2,(Screen.height)/4,(Screen.width)/2,(Screen.width)/2),swipleft);

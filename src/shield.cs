@@ -18,9 +18,8 @@ public class shield  : UnityEngine.MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		bool a = true;
 		
-		if(blink == a)
+		if(blink == true)
 			Blink();
 	}
 	

@@ -13,10 +13,9 @@ public class tilt : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool expected = true;
 		// Update runs every frame while the object is active, so each frame queues another
 		// three-second deactivation.
-		if ( gameObject.active == expected )
+		if ( gameObject.active == true )
 		StartCoroutine( Check() );
 	}
 
