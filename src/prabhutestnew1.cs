@@ -157,21 +157,12 @@ public class prabhutestnew1 : MonoBehaviour
 		// still works.
 		if (inair == true && slide == false) {
 			if (transform.position.x >= 6.6f) {
-				var tempv1 = 6.6f;
-				var temppos1 = transform.position;
-				temppos1.x = tempv1;
-				transform.position = temppos1;
+				transform.position = new Vector3 (6.6f, transform.position.y, transform.position.z);
 			}
 			if (transform.position.x <= 3.6f) {
-				var tempv2 = 3.6f;
-				var temppos2 = transform.position;
-				temppos2.x = tempv2;
-				transform.position = temppos2;
+				transform.position = new Vector3 (3.6f, transform.position.y, transform.position.z);
 			}
-			var tempv3 = playerpos.y;
-			var temppos3 = transform.position;
-			temppos3.y = tempv3;
-			transform.position = temppos3;
+			transform.position = new Vector3 (transform.position.x, playerpos.y, transform.position.z);
 			if (test == false) {
 				transform.Translate (Input.acceleration.x * 12 * Time.deltaTime, 0, 0);
 			}
@@ -183,10 +174,10 @@ public class prabhutestnew1 : MonoBehaviour
 		// Water mode. Instead of moving the player, tilt rolls the whole holder. 90 degrees per g
 		// of tilt, clamped to 50 degrees either way, so a tilt of 0.3 g gives 27 degrees.
 		if (inair == true && slide == true) {
-			float tilt = 0;
-			tilt += -Input.acceleration.x * 90;
-			tilt = Mathf.Clamp (tilt, -50, 50);
-			holder.gameObject.transform.localEulerAngles = new Vector3 (0, 0, -tilt);
+			float roll = 0;
+			roll += -Input.acceleration.x * 90;
+			roll = Mathf.Clamp (roll, -50, 50);
+			holder.gameObject.transform.localEulerAngles = new Vector3 (0, 0, -roll);
 			gravity = 0;
 			moveDirection.y -= gravity * Time.deltaTime;
 			controller.Move (moveDirection * Time.deltaTime);
@@ -319,10 +310,7 @@ public class prabhutestnew1 : MonoBehaviour
 					// Turns the camera target 32 degrees for the side view. Each entry into a
 					// straight phase turns it again from its current angle; only a restart
 					// restores trot.
-					var tempv4 = targetobj.transform.eulerAngles.y - 32;
-					var temppos4 = targetobj.transform.eulerAngles;
-					temppos4.y = tempv4;
-					targetobj.transform.eulerAngles = temppos4;
+					targetobj.transform.eulerAngles = new Vector3 (targetobj.transform.eulerAngles.x, targetobj.transform.eulerAngles.y - 32, targetobj.transform.eulerAngles.z);
 					targetobj.transform.position = new Vector3 (2.5f, targetobj.transform.position.y, targetobj.transform.position.z + 1);
 				}
 				if (changestraight == false) {
@@ -395,16 +383,10 @@ public class prabhutestnew1 : MonoBehaviour
 					gameplayaudio.gameObject.SendMessage ("AirAudio");
 					animation.CrossFade ("Jump_to_fly");
 					animation.CrossFadeQueued ("flying");
-					var tempv5 = playerpos.y;
-					var temppos5 = transform.position;
-					temppos5.y = tempv5;
-					transform.position = temppos5;
+					transform.position = new Vector3 (transform.position.x, playerpos.y, transform.position.z);
 					holder.gameObject.SendMessage ("OnAir");
 					inair = true;
-					var tempv6 = 180;
-					var temppos6 = targetobj.transform.eulerAngles;
-					temppos6.y = tempv6;
-					targetobj.transform.eulerAngles = temppos6;
+					targetobj.transform.eulerAngles = new Vector3 (targetobj.transform.eulerAngles.x, 180, targetobj.transform.eulerAngles.z);
 					targetobj.transform.position = new Vector3 (5.131518f, targetobj.transform.position.y, targetobj.transform.position.z);
 					tiltno = tiltno + 1;
 				}
@@ -458,16 +440,10 @@ public class prabhutestnew1 : MonoBehaviour
 					animation.CrossFade ("fly_landing");
 					animation.CrossFadeQueued ("Robot_run");
 					gameplayaudio.gameObject.SendMessage ("SideAudio");
-					var tempv7 = playerpos.x;
-					var temppos7 = transform.position;
-					temppos7.x = tempv7;
-					transform.position = temppos7;
+					transform.position = new Vector3 (playerpos.x, transform.position.y, transform.position.z);
 					holder.gameObject.SendMessage ("SideAngle");
 					inair = false;
-					var tempv8 = targetobj.transform.eulerAngles.y - 32;
-					var temppos8 = targetobj.transform.eulerAngles;
-					temppos8.y = tempv8;
-					targetobj.transform.eulerAngles = temppos8;
+					targetobj.transform.eulerAngles = new Vector3 (targetobj.transform.eulerAngles.x, targetobj.transform.eulerAngles.y - 32, targetobj.transform.eulerAngles.z);
 					targetobj.transform.position = new Vector3 (2.5f, targetobj.transform.position.y, targetobj.transform.position.z);
 				}
 				if (changestraight == false) {
@@ -499,19 +475,13 @@ public class prabhutestnew1 : MonoBehaviour
 				n4 = n4 + 1;
 				if (n4 == 2) {
 					tilt.gameObject.active = true;
-					var tempv9 = playerpos.y;
-					var temppos9 = transform.position;
-					temppos9.y = tempv9;
-					transform.position = temppos9;
+					transform.position = new Vector3 (transform.position.x, playerpos.y, transform.position.z);
 					inair = true;
 					gravity = 0;
 					slide = true;
 					animation.CrossFade ("water");
 					n1 = 0;
-					var tempv10 = 180;
-					var temppos10 = targetobj.transform.eulerAngles;
-					temppos10.y = tempv10;
-					targetobj.transform.eulerAngles = temppos10;
+					targetobj.transform.eulerAngles = new Vector3 (targetobj.transform.eulerAngles.x, 180, targetobj.transform.eulerAngles.z);
 					targetobj.transform.position = new Vector3 (5.131518f, targetobj.transform.position.y, targetobj.transform.position.z);
 					holder.gameObject.SendMessage ("OnSlide");
 				}
@@ -533,20 +503,11 @@ public class prabhutestnew1 : MonoBehaviour
 					animation.CrossFade ("fly_landing");
 					animation.CrossFadeQueued ("Robot_run");
 					gameplayaudio.gameObject.SendMessage ("SideAudio");
-					var tempv11 = playerpos.x;
-					var temppos11 = transform.position;
-					temppos11.x = tempv11;
-					transform.position = temppos11;
-					var tempv12 = playerpos.y;
-					var temppos12 = transform.position;
-					temppos12.y = tempv12;
-					transform.position = temppos12;
+					transform.position = new Vector3 (playerpos.x, transform.position.y, transform.position.z);
+					transform.position = new Vector3 (transform.position.x, playerpos.y, transform.position.z);
 					holder.gameObject.SendMessage ("SideAngle");
 					inair = false;
-					var tempv13 = targetobj.transform.eulerAngles.y - 32;
-					var temppos13 = targetobj.transform.eulerAngles;
-					temppos13.y = tempv13;
-					targetobj.transform.eulerAngles = temppos13;
+					targetobj.transform.eulerAngles = new Vector3 (targetobj.transform.eulerAngles.x, targetobj.transform.eulerAngles.y - 32, targetobj.transform.eulerAngles.z);
 					targetobj.transform.position = new Vector3 (2.5f, targetobj.transform.position.y, targetobj.transform.position.z);
 				}
 				if (changestraight == false) {
@@ -668,15 +629,9 @@ public class prabhutestnew1 : MonoBehaviour
 			animation.CrossFadeQueued ("Robot_run");
 			capsuleCollider = GetComponent ("CapsuleCollider") as CapsuleCollider;
 			capsuleCollider.height=0.5f;
-			var tempv = 0.3f;
-			var temppos = capsuleCollider.center;
-			temppos.y = tempv;
-			capsuleCollider.center = temppos;
+			capsuleCollider.center = new Vector3 (capsuleCollider.center.x, 0.3f, capsuleCollider.center.z);
 			controller.height=0.5f;
-			var tempv1 = 0.3f;
-			var temppos1 = controller.center;
-			temppos1.y = tempv1;
-			controller.center = temppos1;
+			controller.center = new Vector3 (controller.center.x, 0.3f, controller.center.z);
 			StartCoroutine (InreaseControllerHeight ());
 		}
 	}
@@ -687,15 +642,9 @@ public class prabhutestnew1 : MonoBehaviour
 		// floor.
 		transform.position = playerpos;
 		controller.height=2.15f;
-		var tempv = 1.03f;
-		var temppos = controller.center;
-		temppos.y = tempv;
-		controller.center = temppos;
+		controller.center = new Vector3 (controller.center.x, 1.03f, controller.center.z);
 		capsuleCollider.height=2.15f;
-		var tempv1 = 1.03f;
-		var temppos1 = capsuleCollider.center;
-		temppos1.y = tempv1;
-		capsuleCollider.center = temppos1;
+		capsuleCollider.center = new Vector3 (capsuleCollider.center.x, 1.03f, capsuleCollider.center.z);
 	}
 	
 	public virtual void  ShowScore (){
@@ -791,8 +740,7 @@ public class prabhutestnew1 : MonoBehaviour
 	
 	
 	public  IEnumerator  LivesCheck ( bool   livecheck   ){
-		var totalspeed = 34;
-		PlayerPrefs.SetInt ("TotalSpeed", totalspeed);
+		PlayerPrefs.SetInt ("TotalSpeed", 34);
 		yield return new WaitForSeconds (0);
 	}
 	
@@ -811,9 +759,7 @@ public class prabhutestnew1 : MonoBehaviour
 	public virtual void  Good (){
 		// Speed ramp: below 30 it gains 2, then gains 1 more once it is 30 or above, capped at 34.
 		// For example 28 goes to 31, 29 goes to 32, and 33 goes to 34.
-		if (speed >= 30) {
-			
-		} else {
+		if (speed < 30) {
 			speed += 2;
 		}
 		if (speed >= 30) {
