@@ -248,10 +248,9 @@ public class TEST2PLAYER : MonoBehaviour
 	{
 		if(dead == true)
 		{
-			float a;
-			Vector3 a1;
-			a1 = target.transform.position;
-			a = -3.46f; a1.z = a; target.transform.position = a1;
+			Vector3 targetpos;
+			targetpos = target.transform.position;
+			targetpos.z = -3.46f; target.transform.position = targetpos;
 			StartCoroutine (DeadGravity());
 
 

@@ -226,8 +226,7 @@ public class charactercontrollermover : MonoBehaviour
 		if (dead == true)
 		{
 			// Moves the target back 1.6 units in local z each time death is handled.
-			float gh = this.target.transform.localPosition.z - 1.6f;
-			this.target.transform.localPosition = new Vector3 (this.target.transform.localPosition.x, this.target.transform.localPosition.y,gh);
+			this.target.transform.localPosition = new Vector3 (this.target.transform.localPosition.x, this.target.transform.localPosition.y, this.target.transform.localPosition.z - 1.6f);
 			StartCoroutine(DeadGravity());
 			this.holder.gameObject.SendMessage("DeadCheck");
 			// Two seconds for the death animation and fall before the score handler restarts the

@@ -33,17 +33,15 @@ public class move : MonoBehaviour
             // to 11.
             if (!(Mathf.DeltaAngle(0, camera1.transform.eulerAngles.y) < 18))
             {
-                int r = 18;
-                Vector3 g = camera1.transform.eulerAngles;
-                g.y = r;
-                camera1.transform.eulerAngles = g;
+                Vector3 angles = camera1.transform.eulerAngles;
+                angles.y = 18;
+                camera1.transform.eulerAngles = angles;
             }
             if (!(Mathf.DeltaAngle(0, camera1.transform.eulerAngles.y) > 11))
             {
-                int r = 11;
-                Vector3 s = camera1.transform.eulerAngles;
-                s.y = r;
-                camera1.transform.eulerAngles = s;
+                Vector3 angles = camera1.transform.eulerAngles;
+                angles.y = 11;
+                camera1.transform.eulerAngles = angles;
             }
         }
     }

@@ -17,7 +17,7 @@ public class newenemy : MonoBehaviour
 
     public int speed = 1;
 
-    public Animator anim = default(Animator);
+    public Animator anim;
 
     public virtual void Start()
     {

@@ -115,10 +115,9 @@ public class playergame : MonoBehaviour
             // Pins the runner to one lane x so collisions cannot push it sideways.
             if (this.transform.position.x != 4.973457f)
             {
-                float r = 4.973457f;
-                Vector3 g = this.transform.position;
-                g.x = r;
-                this.transform.position = g;
+                Vector3 lanepos = this.transform.position;
+                lanepos.x = 4.973457f;
+                this.transform.position = lanepos;
             }
             moveDirection.y = moveDirection.y - (this.gravity * Time.deltaTime);
             controller.Move(moveDirection * Time.deltaTime);

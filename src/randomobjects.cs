@@ -255,9 +255,8 @@ public class randomobjects  : MonoBehaviour
 					{
 						sideangle = true;
 						
-						float e = targetobj.transform.eulerAngles.y -32;
 						Vector3 v = targetobj.transform.eulerAngles;
-						v.y = e;
+						v.y = targetobj.transform.eulerAngles.y -32;
 						targetobj.transform.eulerAngles = v;
 						targetobj.transform.position = new Vector3(2.5f,targetobj.transform.position.y,targetobj.transform.position.z+1);
 
@@ -293,9 +292,8 @@ public class randomobjects  : MonoBehaviour
 					transform.position = flypos;
 					holder.gameObject.SendMessage("OnAir");
 					inair = true;
-					int newrot = 180;
 					Vector3 r = targetobj.transform.eulerAngles;
-					r.y = newrot;
+					r.y = 180;
 					targetobj.transform.eulerAngles = r;
 					targetobj.transform.position = new Vector3(5.131518f,targetobj.transform.position.y,targetobj.transform.position.z);
 				}
@@ -353,13 +351,11 @@ public class randomobjects  : MonoBehaviour
 
 	public virtual IEnumerator Check ()
 	{
-		float newspeed = 0;
 		// Slows down only above 40, by 10. After 4 or 5 seconds the base speed is restored. The
 		// first overlapping call to finish restores it for all.
 		if(speed > 40)
 		{
-			newspeed = speed - 10;
-			speed = newspeed;
+			speed = speed - 10;
 		}
 		yield return new WaitForSeconds(UnityEngine.Random.Range(4,6));
 		speed = tempspeed;
@@ -399,9 +395,8 @@ public class randomobjects  : MonoBehaviour
 		// Snaps all three axes back to the start position, not just the height.
 		transform.position = playerpos;
 		controller.height = 2.15f;
-		float r = 1.03f;
 		Vector3 controllercenter = controller.center;
-		controllercenter.y = r;
+		controllercenter.y = 1.03f;
 		controller.center = controllercenter;
 		capsuleCollider.height = 2.15f;
 		Vector3 capsulecenter = capsuleCollider.center;

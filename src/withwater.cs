@@ -267,9 +267,7 @@ public class withwater : MonoBehaviour
                 if(n2==2){
                     // Below 30 the speed gains 5, and if that reaches 30 it gains 1 more: 25
                     // becomes 31, 28 becomes 34, and 30 or more gains only 1.
-                    if(speed>=30){
-                    }
-                    else speed+=5;
+                    if(speed<30) speed+=5;
                      if(speed>=30){
                         speed+=1;
                     }
