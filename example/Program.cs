@@ -1,4 +1,4 @@
-// The start: builds one scene around prabhutestnew1 in code, as the engine would load it, and
+// Builds one scene around prabhutestnew1 in code, as the engine would load it, and
 // plays it in the engine stand-in (stubs/): the Play press, one whole 120 s stage cycle with the
 // contacts that the engine's physics would deliver, then a crash that a life buys back, the run
 // going on until the first piece's levelend places a new piece, and a crash that ends the game.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 20-28 of the runners whose track holder moves: prabhutestnew, prabhutestnew1,
+// The runners whose track holder moves: prabhutestnew, prabhutestnew1,
 // randomobjects, testingprabhu, withwater.
 public class HolderRunnerTests : SceneTest
 {

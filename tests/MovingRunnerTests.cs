@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 12-19 of the runners whose robot moves: TEST2PLAYER, charactercontrollermover, playergame.
+// The runners whose robot moves: TEST2PLAYER, charactercontrollermover, playergame.
 public class MovingRunnerTests : SceneTest
 {
     static RunnerScene Started(Type runner, string message = "MovePlayer")
