@@ -256,7 +256,7 @@ public class randomobjects  : MonoBehaviour
 						sideangle = true;
 						
 						Vector3 v = targetobj.transform.eulerAngles;
-						v.y = targetobj.transform.eulerAngles.y -32;
+						v.y -= 32;
 						targetobj.transform.eulerAngles = v;
 						targetobj.transform.position = new Vector3(2.5f,targetobj.transform.position.y,targetobj.transform.position.z+1);
 
